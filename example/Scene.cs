@@ -1,0 +1,275 @@
+// The engine's part, done here because Unity can't run: it builds the scene that the game's scripts look up
+// (no scene file), runs frames, plays the end state of the Animator states the scripts wait on (the Animator
+// controllers are art that doesn't ship), and passes a player's swipes, clicks and drags on.
+using System;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public static class Scene
+{
+	public const float FrameSeconds = 0.1f;
+
+	public static gameMenu Menu { get; private set; }
+	public static gameScript Game { get; private set; }
+	static GameObject canvas;
+	static GameObject board;
+
+	/// <summary>Clears the engine, builds the scene and runs its first frame, in which every Awake and Start runs.</summary>
+	public static void Load()
+	{
+		Engine.Clear();
+		Node("EventSystem", null).AddComponent<EventSystem>();
+		GameObject system = Node("GameSystem", null);
+		Menu = system.AddComponent<gameMenu>();
+		system.AddComponent<AudioSource>().clip = Resources.Load<AudioClip>("AudioClip/click");
+		canvas = Node("Canvas", null);
+		GameObject prefabs = Node("Prefabs", null);
+		prefabs.SetActive(false);
+
+		// The play screen, under the menu. Its Start reads the level data.
+		GameObject play = Node("PlayProcess", canvas);
+		Game = play.AddComponent<gameScript>();
+		play.AddComponent<AudioSource>();
+		play.AddComponent<Animator>();
+		Game.Charact_Back_Pan = Node("Charact_Back_Pan", play);
+		board = Game.Charact_Pan = Node("Charact_Pan", play);
+		Node("Charact_Pan_fixed", board);
+		Game.Guessing_Pan = Node("Guessing_Pan", play);
+		Game.Hint_Pan = Node("Hint_Pan", play);
+		Node("Hint_Pan_fixed", Game.Hint_Pan);
+		Game.matchingPan = Node("matchingPan", play);
+		Game.MatchingLabel = Label("MatchingLabel", play);
+		Game.DollarLabel = Label("DollarLabel", play);
+		Game.RoundTittleLabel = Label("RoundTittleLabel", play);
+		Label("Play_title", play);
+		Label("levelbackimg_text", Picture("level_back_img", play));
+		Label("Next_Help_txt", play);
+		Label("cup_txt", play);
+		Picture("Playdollar_binmark", play);
+		Picture("playfind_btn", play);
+		Picture("StarMark4", play);
+		for (int i = 1; i <= 4; i++) Picture("stMark" + i, play);
+		Picture("resetmark", play).AddComponent<Animation>().AddClip(Spin(), "resetRotation");
+		Animated("narrator", play);
+		Animated("Questend", play);
+		Picture("extra_mark", Animated("extraBtn", play));
+		Game.solutionObj = Animated("solution", play);
+		Game.solutionObj.AddComponent<Animation>();
+		Game.solution_btnObj = Picture("solution_btn", play);
+		Game.solutionFlashObj = Animated("solutionFlash", play);
+		Menu.SwipeBtn = Animated("SwipeBtn", play);
+		Menu.PlayHiddenBtn = Picture("PlayHiddenBtn", play);
+		Menu.PlayProcess = play;
+		Menu.ExtraScroll = Node("ScrollPage1", play).AddComponent<ScrollPage1>();
+		Menu.ExtraScroll.content = (RectTransform)Node("ExtraContent", Menu.ExtraScroll.gameObject).transform;
+		Menu.ExtraPageview = Label("ExtraPageview", play).gameObject;
+		GameObject help = Node("HelpPanel", play);
+		RectTransform helpBackground = (RectTransform)Animated("HelpBackground", help).transform;
+		helpBackground.anchorMin = new Vector2(0, 1f);
+		helpBackground.anchorMax = new Vector2(1, 1.435f);
+		Label("HelpText", helpBackground.gameObject, "Swipe across neighbouring tiles to spell the words.");
+		Game.Dlg_panel = Node("Dlg_panel", play);
+		GameObject dialog = Animated("Dlg_background", Game.Dlg_panel);
+		dialog.transform.localPosition = new Vector3(0, -1000, 0);
+		Label("Dlg_title", dialog);
+		Label("HiddenView_content", dialog);
+		for (int i = 1; i <= 4; i++) Picture("DLGstar" + i, dialog);
+		for (int i = 1; i <= 4; i++) Picture("DLGstar" + i + "_1", dialog);
+		Game.Move_count_lbl = Label("Move_count_lbl", dialog);
+		Game.PreviewRecord_count_lbl = Label("PreviewRecord_count_lbl", dialog);
+
+		// The menu, over the play screen: Play and the theme pages.
+		Menu.MenuPanel = Node("MenuPanel", canvas);
+		Label("PlayBtn", Menu.MenuPanel, "PLAY");
+		ScrollPage themes = Node("ScrollPage", Menu.MenuPanel).AddComponent<ScrollPage>();
+		themes.content = (RectTransform)Node("ThemeContent", themes.gameObject).transform;
+		themes.content.sizeDelta = new Vector2(1600, 600);
+		for (int i = 1; i <= 4; i++) Picture("Point" + i, Menu.MenuPanel);
+
+		Menu.GetMore = Node("GetMore", canvas);
+		Label("GetMoreText", Menu.GetMore, "Get more coins");
+		Menu.GetMore.SetActive(false);
+		Menu.LevelEndPanel = Animated("LevelEndPanel", canvas);
+		Menu.Awesomesprite = Picture("Awesomesprite", Menu.LevelEndPanel);
+		Menu.NextThemeBtn = Picture("NextThemeBtn", Menu.LevelEndPanel);
+		Menu.RatethemeBtn = Picture("RatethemeBtn", Menu.LevelEndPanel);
+		Menu.GetThemeBtn = Picture("GetThemeBtn", Menu.LevelEndPanel);
+		Label("GetThemeBtn_Text", Menu.GetThemeBtn);
+		Label("LevelEndplaycup_txt1", Menu.LevelEndPanel);
+		Animated("LevelEnddollar_img", Menu.LevelEndPanel);
+		Label("LevelEndTitle", Menu.LevelEndPanel);
+		Label("AwesomeText", Menu.LevelEndPanel);
+		Menu.LevelEndPanel.SetActive(false);
+
+		GameObject toast = Node("Toast", canvas);
+		toast.AddComponent<Toast>();
+		Label("ToastMessage", toast).gameObject.SetActive(false);
+		Node("getMouse_position", null).AddComponent<getMouse_position>();
+		Node("OneSignal", null).AddComponent<OneSignalScript>();
+
+		// Prefabs, kept under an inactive root as a scene keeps its templates.
+		Game.matchItemPrefab = Picture("tile", prefabs);
+		Game.matchItemPrefab.AddComponent<MatchTile>();
+		Picture("letter", Game.matchItemPrefab);
+		Picture("highlight", Game.matchItemPrefab).SetActive(false);
+		Game.tileBack = Picture("tileBack", prefabs);
+		Game.GuessingBack = Picture("GuessingBack", prefabs);
+		Game.hint_tile = Picture("hint_tile", prefabs);
+		Picture("letter", Game.hint_tile);
+		Game.hint_tile1 = Animated("hint_tile1", prefabs);
+		Picture("letter", Game.hint_tile1);
+		Game.markTopic = Animated("markTopic", prefabs);
+		Game.hidenCharact = Label("hidenCharact", prefabs).gameObject;
+		Game.hidenCharact.GetComponent<RectTransform>().sizeDelta = new Vector2(40, 40);
+		Game.extraPrefab = Label("extraPrefab", prefabs).gameObject;
+		Game.extraPrefab.GetComponent<RectTransform>().sizeDelta = new Vector2(200, 40);
+
+		Run(FrameSeconds);
+	}
+
+	/// <summary>
+	/// Runs frames for the given seconds. After each, the Animator states that the scripts wait on reach their
+	/// end: the praise sprite rises to y 1300, the dialog slides in to y 0 or out below y -999, the help panel
+	/// slides out.
+	/// </summary>
+	public static void Run(float seconds)
+	{
+		for (float t = 0; t < seconds - 0.001f; t += FrameSeconds)
+		{
+			Engine.Frame(FrameSeconds);
+			GameObject praise = GameObject.Find("marksVal");
+			if (praise && (praise.GetComponent<Animator>().state ?? "").StartsWith("rounding_end"))
+			{
+				praise.transform.localPosition = new Vector3(0, 1300, 0);
+			}
+			GameObject dialog = GameObject.Find("Dlg_background");
+			string state = dialog ? dialog.GetComponent<Animator>().state : null;
+			if (state != null && state.StartsWith("Dlg"))
+			{
+				dialog.transform.localPosition = new Vector3(0, state.StartsWith("Dlg_down") ? -1000 : 0, 0);
+			}
+			GameObject help = GameObject.Find("HelpBackground");
+			if (help && help.GetComponent<Animator>().state == "Helpgoout")
+			{
+				help.GetComponent<RectTransform>().anchorMax = new Vector2(1, 0.05f);
+			}
+		}
+	}
+
+	/// <summary>A finger over tiles: pointer down on the first, enter on each next one, up at the end, as the EventSystem sends them.</summary>
+	public static void Swipe(params int[] numbers)
+	{
+		PointerEventData e = new PointerEventData(GameObject.Find("EventSystem").GetComponent<EventSystem>());
+		MatchTile first = Tile(numbers[0]);
+		first.OnPointerDown(e);
+		for (int i = 1; i < numbers.Length; i++) Tile(numbers[i]).OnPointerEnter(e);
+		first.OnPointerUp(e);
+	}
+
+	/// <summary>The tile of that number on the screen.</summary>
+	public static MatchTile Tile(int number)
+	{
+		MatchTile tile = OnScreen(number);
+		if (!tile) throw new ArgumentException("no tile tiles" + number + " on the board");
+		return tile;
+	}
+
+	/// <summary>The tile of that number, unless it has fallen off the screen.</summary>
+	static MatchTile OnScreen(int number)
+	{
+		for (int i = 0; i < board.transform.childCount; i++)
+		{
+			Transform t = board.transform.GetChild(i);
+			if (t.name == "tiles" + number && t.gameObject.activeInHierarchy && t.localPosition.y > -UnityEngine.Screen.height / 2)
+				return t.GetComponent<MatchTile>();
+		}
+		return null;
+	}
+
+	/// <summary>A button: the handler of that name on gameMenu or gameScript.</summary>
+	public static void Click(string handler)
+	{
+		foreach (MonoBehaviour b in new MonoBehaviour[] { Menu, Game })
+		{
+			MethodInfo m = b.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.Public, null, Type.EmptyTypes, null);
+			if (m == null) continue;
+			try { m.Invoke(b, null); }
+			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+			return;
+		}
+		throw new ArgumentException("no button handler " + handler);
+	}
+
+	/// <summary>A drag of dx units on the scroll view of that name: begin, drag, end.</summary>
+	public static void Drag(string name, float dx)
+	{
+		ScrollRect view = GameObject.Find(name).GetComponent<ScrollRect>();
+		PointerEventData e = new PointerEventData(GameObject.Find("EventSystem").GetComponent<EventSystem>());
+		view.OnBeginDrag(e);
+		e.delta = new Vector2(dx, 0);
+		view.OnDrag(e);
+		view.OnEndDrag(e);
+	}
+
+	/// <summary>Each active Text with text as "NAME: TEXT", in scene order, then the tiles on the screen.</summary>
+	public static string Screen()
+	{
+		StringBuilder s = new StringBuilder();
+		Texts(canvas.transform, s);
+		s.Append("board:");
+		for (int n = 1; n <= board.transform.childCount; n++)
+		{
+			MatchTile tile = OnScreen(n);
+			if (tile) s.Append(" " + tile.name + "=" + tile.character);
+		}
+		return s.AppendLine().ToString();
+	}
+
+	static void Texts(Transform t, StringBuilder s)
+	{
+		if (!t.gameObject.activeInHierarchy) return;
+		Text text = t.GetComponent<Text>();
+		if (text && text.text != string.Empty) s.AppendLine(t.name + ": " + text.text.Replace("\n", " "));
+		for (int i = 0; i < t.childCount; i++) Texts(t.GetChild(i), s);
+	}
+
+	static GameObject Node(string name, GameObject parent)
+	{
+		GameObject g = new GameObject(name);
+		if (parent) g.transform.parent = parent.transform;
+		return g;
+	}
+
+	static GameObject Picture(string name, GameObject parent)
+	{
+		GameObject g = Node(name, parent);
+		g.AddComponent<Image>();
+		return g;
+	}
+
+	static GameObject Animated(string name, GameObject parent)
+	{
+		GameObject g = Picture(name, parent);
+		g.AddComponent<Animator>();
+		return g;
+	}
+
+	static Text Label(string name, GameObject parent, string text = "")
+	{
+		Text t = Node(name, parent).AddComponent<Text>();
+		t.text = text;
+		return t;
+	}
+
+	/// <summary>The reset mark's clip: one turn a second.</summary>
+	static AnimationClip Spin()
+	{
+		AnimationClip clip = new AnimationClip();
+		clip.legacy = true;
+		clip.SetCurve("", typeof(Transform), "localEulerAngles.z", new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 360)));
+		return clip;
+	}
+}
