@@ -563,6 +563,7 @@ public class gameScript : MonoBehaviour
 
 				Destroy(msgObj);
 				Dlg_sound_flag = true;
+				star_particleflag = true;
 			} 
 		}
 		else
