@@ -531,7 +531,7 @@ public class gameScript : MonoBehaviour
 						HiddenView_content.SetActive(true);
 
 					HiddenView_content.GetComponent<Text>().text = "You've unlocked the hidden\ntheme in " +
-						MainScript.title_name[MainScript.current_blockindex + 1] + " pack!";
+						MainScript.title_name[MainScript.current_blockindex] + " pack!";
 
 					// The hidden-theme versions of the dialog animations are numbered 4 above the
 					// normal ones.
