@@ -2486,6 +2486,7 @@ public class gameScript : MonoBehaviour
 		{
 			Destroy(Hint_Pan.transform.GetChild(i).gameObject);
 		}
+		hintBtn_refresh();
 		findGuessWord.Clear();
 		MatchingLabel.text = string.Empty;
 		Mouse_press_flage = false;

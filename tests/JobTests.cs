@@ -196,14 +196,16 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Reset_brings_back_the_rounds_start_and_drops_the_undo_snapshots()
+	public void Reset_brings_back_the_rounds_start_with_its_hints_and_drops_the_undo_snapshots()
 	{
 		Play.Round(0, 0, 2);
+		Play.Click("Hint_find");
 		Play.Swipe(D2, O4, G6);
 		Play.Click("ResetBtn_Click");
 		Scene.Run(1);
 		Assert.Equal("board: tiles1=p tiles2=d tiles3=u tiles4=o tiles5=p tiles6=g", Play.Board);
 		Assert.Null(GameObject.Find("GuessWord1"));
+		Assert.NotNull(GameObject.Find("Hint1"));
 		Play.Swipe(D2, O4, G6);
 		Play.Click("ResetBtn_Click");
 		Play.Click("Undo_function");
