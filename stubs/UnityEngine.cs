@@ -155,6 +155,8 @@ namespace UnityEngine
 				return prefs;
 			}
 		}
+		/// <summary>Forgets what isn't saved, as a restart does: the next call reads the file again.</summary>
+		internal static void Reload() { prefs = null; }
 		public static bool HasKey(string key) { return all.ContainsKey(key); }
 		public static void SetInt(string key, int value) { all[key] = value.ToString(CultureInfo.InvariantCulture); }
 		public static void SetFloat(string key, float value) { all[key] = value.ToString("R", CultureInfo.InvariantCulture); }
@@ -544,9 +546,13 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Empties the scene, its coroutines and pending destroys, and starts the clock and the random numbers again.</summary>
+		/// <summary>
+		/// Empties the scene, its coroutines and pending destroys, starts the clock and the random numbers again
+		/// and reads PlayerPrefs from its file again, as a restart does.
+		/// </summary>
 		public static void Clear()
 		{
+			PlayerPrefs.Reload();
 			roots.Clear();
 			destroys.Clear();
 			routines.Clear();

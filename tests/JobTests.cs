@@ -125,6 +125,7 @@ public class JobTests
 		Assert.Equal("board: tiles1=f tiles2=i tiles3=s tiles4=h", Play.Board);
 		Assert.False(Scene.Game.Dlg_panel.activeSelf);
 		Assert.Equal("NEXT", Play.Text("Next_Help_txt"));
+		Assert.NotNull(GameObject.Find("StarMark4"));
 
 		Play.Swipe(1, 2, 3, 4);
 		Play.Click("Dlg_level");
@@ -138,9 +139,10 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Clearing_a_level_shows_the_level_end_panel()
+	public void Clearing_a_level_shows_the_level_end_panel_with_the_next_level_it_unlocked()
 	{
 		Play.Round(0, 0, 5);
+		for (int i = 0; i < 4; i++) Scene.Menu.endflag[0][0][i] = true;
 		Play.Swipe(2, 4, 5);
 		Play.Swipe(1, 3, 6);
 		Play.Click("Dlg_next");
@@ -148,7 +150,8 @@ public class JobTests
 		Assert.Equal("Pets Clear!", Play.Text("LevelEndTitle"));
 		Assert.Equal("100", Play.Text("LevelEndplaycup_txt1"));
 		Assert.Equal("+30", Play.Text("GetThemeBtn_Text"));
-		Assert.Equal("LevelPanelGoin1", Play.State("LevelEndPanel"));
+		Assert.Equal("You'v unlocked\na Farm Package!", Play.Text("AwesomeText"));
+		Assert.Equal("LevelPanelGoin4", Play.State("LevelEndPanel"));
 		Assert.Equal("gameover", GameObject.Find("level_end_sound").GetComponent<AudioSource>().clip.name);
 	}
 

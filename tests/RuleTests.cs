@@ -148,16 +148,8 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void A_cleared_level_unlocks_the_next_regular_one_and_the_last_level_of_a_block_sets_off_fireworks()
+	public void The_last_level_of_a_block_sets_off_fireworks_that_gameMenu_clears_after_four_seconds()
 	{
-		Play.Round(0, 0, 5);
-		for (int i = 0; i < 4; i++) Scene.Menu.endflag[0][0][i] = true;
-		Play.Swipe(2, 4, 5);
-		Play.Swipe(1, 3, 6);
-		Play.Click("Dlg_next");
-		Assert.Equal("You'v unlocked\na Farm Package!", Play.Text("AwesomeText"));
-		Assert.Equal("LevelPanelGoin4", Play.State("LevelEndPanel"));
-
 		// Wild 5, "boar,wolf"
 		Play.Round(0, 2, 5);
 		Play.Swipe(2, 4, 6, 8);
