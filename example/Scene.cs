@@ -43,7 +43,6 @@ public static class Scene
 		Game.matchingPan = Node("matchingPan", play);
 		Game.MatchingLabel = Label("MatchingLabel", play);
 		Game.DollarLabel = Label("DollarLabel", play);
-		Game.RoundTittleLabel = Label("RoundTittleLabel", play);
 		Label("Play_title", play);
 		Label("levelbackimg_text", Picture("level_back_img", play));
 		Label("Next_Help_txt", play);
@@ -159,13 +158,18 @@ public static class Scene
 		}
 	}
 
-	/// <summary>A finger over tiles: pointer down on the first, enter on each next one, up at the end, as the EventSystem sends them.</summary>
+	/// <summary>
+	/// A finger over tiles: pointer down on the first, enter on each next one, up at the end, as the EventSystem
+	/// sends them; the mouse position follows the finger, in screen pixels from the bottom left.
+	/// </summary>
 	public static void Swipe(params int[] numbers)
 	{
 		PointerEventData e = new PointerEventData(GameObject.Find("EventSystem").GetComponent<EventSystem>());
 		MatchTile first = Tile(numbers[0]);
 		first.OnPointerDown(e);
 		for (int i = 1; i < numbers.Length; i++) Tile(numbers[i]).OnPointerEnter(e);
+		MatchTile last = Tile(numbers[numbers.Length - 1]);
+		Input.mousePosition = last.transform.position + new Vector3(UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 2, 0);
 		first.OnPointerUp(e);
 	}
 

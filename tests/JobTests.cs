@@ -369,12 +369,14 @@ public class JobTests
 	}
 
 	[Fact]
-	public void The_mouse_position_follows_the_input_every_frame()
+	public void The_mouse_position_follows_the_finger_every_frame()
 	{
-		Play.NewGame();
-		Input.mousePosition = new Vector3(12, 34, 0);
-		Scene.Run(0.1f);
-		Assert.Equal(34f, GameObject.Find("getMouse_position").GetComponent<getMouse_position>().m_mousePosition.y);
+		Play.Round(0, 0, 2);
+		Vector3 last = Scene.Tile(U3).transform.position;
+		Play.Swipe(D2, O4, U3);
+		Vector3 mouse = GameObject.Find("getMouse_position").GetComponent<getMouse_position>().m_mousePosition;
+		Assert.Equal(last.x + 320, mouse.x, 1);
+		Assert.Equal(last.y + 480, mouse.y, 1);
 	}
 
 	[Fact]
