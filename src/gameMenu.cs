@@ -456,17 +456,20 @@ public class gameMenu : MonoBehaviour
 
 	/// <summary>
 	/// The menu's Play: the current round starts through gameScript's own Next_round, which steps the position
-	/// on by one.
+	/// on by one. While the solution pointer runs, Next_round does nothing, so the round on the board goes on.
 	/// </summary>
 	public void PlayBtn_click()
 	{
 		MenuPanel.SetActive(false);
 		PlayProcess.SetActive(true);
 		gameScript game = PlayProcess.GetComponent<gameScript>();
-		Round_num--;
-		current_levelNum--;
-		game.helpflag = true;
-		game.Next_round();
+		if (!game.solution_flag)
+		{
+			Round_num--;
+			current_levelNum--;
+			game.helpflag = true;
+			game.Next_round();
+		}
 		sound();
 	}
 }

@@ -178,6 +178,18 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void Play_from_the_menu_while_the_solution_runs_goes_on_with_the_same_round()
+	{
+		Play.Round(0, 0, 2);
+		Play.Click("solutionShow");
+		Play.Click("PlayReturnBtn_click");
+		Play.Click("PlayBtn_click");
+		Assert.Equal(2, Scene.Menu.current_levelNum);
+		Assert.Equal(1, Scene.Menu.Round_num);
+		Assert.Equal("Pets-2", Play.Text("Play_title"));
+	}
+
+	[Fact]
 	public void Quests_six_and_nine_are_met_by_a_friend_and_by_getting_stuck_and_complete_when_the_help_panel_closes()
 	{
 		Play.Round(0, 0, 3);
