@@ -183,12 +183,9 @@ public class gameMenu : MonoBehaviour
 	{
 		for (int i = 0; i < endflag[blockindex].Length - 1; i++)
 		{
-			for (int j = 0; j < 5; j++)
+			if (!all_flagged(endflag[blockindex][i]))
 			{
-				if (!endflag[blockindex][i][j])
-				{
-					return false;
-				}
+				return false;
 			}
 		}
 		return true;
@@ -205,9 +202,14 @@ public class gameMenu : MonoBehaviour
 			inputData_class data = PlayProcess.GetComponent<gameScript>().input_data;
 			extrawordflag[bn][cl][cln] = new bool[data.matchingData[Round_num].Split(',').Length + data.extra_words[Round_num].Length];
 		}
-		for (int i = 0; i < extrawordflag[bn][cl][cln].Length; i++)
+		return all_flagged(extrawordflag[bn][cl][cln]);
+	}
+
+	private bool all_flagged(bool[] flags)
+	{
+		for (int i = 0; i < flags.Length; i++)
 		{
-			if (!extrawordflag[bn][cl][cln][i])
+			if (!flags[i])
 			{
 				return false;
 			}
@@ -292,12 +294,7 @@ public class gameMenu : MonoBehaviour
 		{
 			for (int j = 0; j < endflag[i].Length; j++)
 			{
-				bool flag = true;
-				for (int k = 0; k < endflag[i][j].Length; k++)
-				{
-					flag = flag && endflag[i][j][k];
-				}
-				if (flag)
+				if (all_flagged(endflag[i][j]))
 				{
 					num++;
 				}
@@ -312,14 +309,8 @@ public class gameMenu : MonoBehaviour
 	/// </summary>
 	public bool open_F()
 	{
-		for (int i = 0; i < 5; i++)
-		{
-			if (!endflag[current_blockindex][current_level][i])
-			{
-				return false;
-			}
-		}
-		return current_level + 1 < level_name[current_blockindex].Length - 1;
+		return all_flagged(endflag[current_blockindex][current_level]) &&
+			current_level + 1 < level_name[current_blockindex].Length - 1;
 	}
 
 	/// <summary>
