@@ -335,6 +335,7 @@ public class gameScript : MonoBehaviour
 		Hint_Location = new List<Vector3>();
 		Guessing_name = new List<string>();
 		findGuessWord = new List<string[]>();		
+		Matching_num = 0;
 		solutionObj.SetActive(false);
 		solution_btnObj.SetActive(false);
 		solutionFlashObj.SetActive(false);

@@ -189,7 +189,10 @@ public class JobTests
 	[Fact]
 	public void Undo_takes_back_the_last_word_found()
 	{
-		Play.Round(0, 0, 2);
+		Play.Round(0, 0, 1);
+		Play.Swipe(1, 3, 2);
+		Play.Click("Dlg_next");
+		Assert.Equal("Pets-2", Play.Text("Play_title"));
 		Vector3 top = Play.At(P1);
 		Play.Swipe(D2, O4, G6);
 		Play.Click("Undo_function");
