@@ -2,6 +2,7 @@
 // (no scene file), runs frames, plays the end state of the Animator states the scripts wait on (the Animator
 // controllers are art that doesn't ship), and passes a player's swipes, clicks and drags on.
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using UnityEngine;
@@ -132,7 +133,9 @@ public static class Scene
 	/// <summary>
 	/// Runs frames for the given seconds. After each, the Animator states that the scripts wait on reach their
 	/// end: the praise sprite rises to y 1300, the dialog slides in to y 0 or out below y -999, the help panel
-	/// slides out.
+	/// slides out. The states also show and hide two texts: HiddenView_content in the dialog's hidden-theme
+	/// states (numbered 5 to 8), AwesomeText in the level-end panel's unlock states. A hidden text has its Text
+	/// turned off, so that the scripts' GameObject.Find still finds it.
 	/// </summary>
 	public static void Run(float seconds)
 	{
@@ -149,6 +152,13 @@ public static class Scene
 			if (state != null && state.StartsWith("Dlg"))
 			{
 				dialog.transform.localPosition = new Vector3(0, state.StartsWith("Dlg_down") ? -1000 : 0, 0);
+				GameObject.Find("HiddenView_content").GetComponent<Text>().enabled = state[state.Length - 1] >= '5';
+			}
+			string panel = Menu.LevelEndPanel.GetComponent<Animator>().state;
+			if (panel != null && panel.StartsWith("LevelPanelGoin"))
+			{
+				Menu.LevelEndPanel.transform.Find("AwesomeText").GetComponent<Text>().enabled =
+					panel == "LevelPanelGoin" || panel.EndsWith("4") || panel.EndsWith("5");
 			}
 			GameObject help = GameObject.Find("HelpBackground");
 			if (help && help.GetComponent<Animator>().state == "Helpgoout")
@@ -218,25 +228,57 @@ public static class Scene
 		view.OnEndDrag(e);
 	}
 
-	/// <summary>Each active Text with text as "NAME: TEXT", in scene order, then the tiles on the screen.</summary>
+	/// <summary>
+	/// Each shown Text with text as "NAME: TEXT", in scene order; while a round is on, its guess slots; then the
+	/// tiles on the screen, a lit one (highlight shown or sprite tile1) starred.
+	/// </summary>
 	public static string Screen()
 	{
 		StringBuilder s = new StringBuilder();
 		Texts(canvas.transform, s);
+		string words = Game.input_data.matchingData.ElementAtOrDefault(Menu.Round_num);
+		if (!Menu.MenuPanel.activeSelf && words != null) Slots(words.Split(','), s);
 		s.Append("board:");
 		for (int n = 1; n <= board.transform.childCount; n++)
 		{
 			MatchTile tile = OnScreen(n);
-			if (tile) s.Append(" " + tile.name + "=" + tile.character);
+			if (!tile) continue;
+			Sprite back = tile.GetComponent<Image>().sprite;
+			bool lit = tile.transform.GetChild(1).gameObject.activeSelf || (back && back.name == "tile1");
+			s.Append(" " + tile.name + "=" + tile.character + (lit ? "*" : ""));
 		}
 		return s.AppendLine().ToString();
 	}
+
+	/// <summary>
+	/// The slots of the round's words, a space between words: the letter of a found word's tile (GuessWordN) in
+	/// upper case, else that of a bought hint (HintN) in lower case, else _.
+	/// </summary>
+	static void Slots(string[] words, StringBuilder s)
+	{
+		s.Append("slots:");
+		int n = 0;
+		foreach (string word in words)
+		{
+			s.Append(' ');
+			for (int i = 0; i < word.Length; i++)
+			{
+				n++;
+				Transform found = Game.Hint_Pan.transform.Find("GuessWord" + n), hint = Game.Hint_Pan.transform.Find("Hint" + n);
+				s.Append(found ? Letter(found).ToUpper() : hint ? Letter(hint).ToLower() : "_");
+			}
+		}
+		s.AppendLine();
+	}
+
+	/// <summary>The letter on a tile's letter Image: its sprite C_X is X.</summary>
+	static string Letter(Transform tile) { return tile.GetChild(0).GetComponent<Image>().sprite.name.Substring(2); }
 
 	static void Texts(Transform t, StringBuilder s)
 	{
 		if (!t.gameObject.activeInHierarchy) return;
 		Text text = t.GetComponent<Text>();
-		if (text && text.text != string.Empty) s.AppendLine(t.name + ": " + text.text.Replace("\n", " "));
+		if (text && text.enabled && text.text != string.Empty) s.AppendLine(t.name + ": " + text.text.Replace("\n", " "));
 		for (int i = 0; i < t.childCount; i++) Texts(t.GetChild(i), s);
 	}
 

@@ -47,8 +47,8 @@ static class Play
 
 	public static string Text(string name) { return GameObject.Find(name).GetComponent<Text>().text; }
 
-	/// <summary>The tiles on the screen, as the example prints them.</summary>
-	public static string Board { get { return Scene.Screen().Split('\n').First(l => l.StartsWith("board:")).Trim(); } }
+	/// <summary>The tiles on the screen, as the example prints them, without the stars of lit tiles.</summary>
+	public static string Board { get { return Scene.Screen().Split('\n').First(l => l.StartsWith("board:")).Trim().Replace("*", ""); } }
 
 	public static Vector3 At(int tile) { return Scene.Tile(tile).transform.localPosition; }
 
