@@ -152,7 +152,7 @@ public static class Scene
 			if (state != null && state.StartsWith("Dlg"))
 			{
 				dialog.transform.localPosition = new Vector3(0, state.StartsWith("Dlg_down") ? -1000 : 0, 0);
-				GameObject.Find("HiddenView_content").GetComponent<Text>().enabled = state[state.Length - 1] >= '5';
+				dialog.transform.Find("HiddenView_content").GetComponent<Text>().enabled = state[state.Length - 1] >= '5';
 			}
 			string panel = Menu.LevelEndPanel.GetComponent<Animator>().state;
 			if (panel != null && panel.StartsWith("LevelPanelGoin"))
