@@ -170,15 +170,17 @@ public static class Scene
 
 	/// <summary>
 	/// A finger over tiles: pointer down on the first, enter on each next one, up at the end, as the EventSystem
-	/// sends them; the mouse position follows the finger, in screen pixels from the bottom left.
+	/// sends them; the mouse position follows the finger, in screen pixels from the bottom left. All the tiles are
+	/// looked up first, so a swipe that names a tile not on the board sends nothing.
 	/// </summary>
 	public static void Swipe(params int[] numbers)
 	{
+		MatchTile[] tiles = numbers.Select(Tile).ToArray();
 		PointerEventData e = new PointerEventData(GameObject.Find("EventSystem").GetComponent<EventSystem>());
-		MatchTile first = Tile(numbers[0]);
+		MatchTile first = tiles[0];
 		first.OnPointerDown(e);
-		for (int i = 1; i < numbers.Length; i++) Tile(numbers[i]).OnPointerEnter(e);
-		MatchTile last = Tile(numbers[numbers.Length - 1]);
+		for (int i = 1; i < tiles.Length; i++) tiles[i].OnPointerEnter(e);
+		MatchTile last = tiles[tiles.Length - 1];
 		Input.mousePosition = last.transform.position + new Vector3(UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 2, 0);
 		first.OnPointerUp(e);
 	}
