@@ -506,7 +506,7 @@ public class gameScript : MonoBehaviour
 					case 4:
 						str_mes = "Perfect!";
 						// Each entry shows or hides one of the four dialog stars for this rating.
-						s_num = new int[] { 1, 0, 1, 1 };
+						s_num = new int[] { 1, 1, 1, 1 };
 						break;
 					case 3:
 						str_mes = "Great!";

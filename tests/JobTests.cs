@@ -90,6 +90,7 @@ public class JobTests
 		Assert.Equal("1/223", Play.Text("cup_txt"));
 		Assert.Null(GameObject.Find("marksVal"));
 		Assert.Equal("Perfect!", Play.Text("Dlg_title"));
+		for (int i = 1; i <= 4; i++) Assert.NotNull(GameObject.Find("DLGstar" + i));
 		Assert.Equal("Dlg4", Play.State("Dlg_background"));
 		Assert.Equal("star_sfx3", GameObject.Find("star_sound").GetComponent<AudioSource>().clip.name);
 	}
