@@ -1036,6 +1036,7 @@ public class gameScript : MonoBehaviour
 		{
 			row = 1;
 			num = 0;
+			cusor = 0;
 			array_str.Clear();
 			array_width.Clear();
 			bool tooWide = false;
