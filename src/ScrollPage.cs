@@ -42,7 +42,7 @@ public class ScrollPage : ScrollRect {
         if ( MainScript == null ){
 
             GameObject g = GameObject.Find("GameSystem");
-            MainScript = g.GetComponent<gameMenu>() as gameMenu; 
+            MainScript = g.GetComponent<gameMenu>(); 
 		}
     }
 

@@ -37,7 +37,7 @@ public class ScrollPage1 : ScrollRect {
         if ( MainScript == null ){
 
             GameObject g = GameObject.Find("GameSystem");
-            MainScript = g.GetComponent<gameMenu>() as gameMenu; 
+            MainScript = g.GetComponent<gameMenu>(); 
 		}
 
         // -1 matches no page, so the first GotoPage resets the content y to 0.

@@ -280,15 +280,15 @@ public class gameScript : MonoBehaviour
 		{
 			if (star_obj[i] == null)
 			{
-				star_obj[i] = GameObject.Find("DLGstar" + (i + 1).ToString().Trim());
+				star_obj[i] = GameObject.Find("DLGstar" + (i + 1).ToString());
 			}
 			if (star_obj1[i] == null)
 			{
-				star_obj1[i] = GameObject.Find("DLGstar" + (i + 1).ToString().Trim()+"_1");
+				star_obj1[i] = GameObject.Find("DLGstar" + (i + 1).ToString()+"_1");
 			}
 			if (FrontStar_obj[i] == null)
 			{
-				FrontStar_obj[i] = GameObject.Find("stMark" + (i + 1).ToString().Trim());
+				FrontStar_obj[i] = GameObject.Find("stMark" + (i + 1).ToString());
 				FrontStar_obj[i].SetActive(false);
 			}
 			
@@ -498,7 +498,7 @@ public class gameScript : MonoBehaviour
 			{
 				Dlg_panel.SetActive(true);
 				Dlg_background = GameObject.Find("Dlg_background");
-				Dlg_background.GetComponent<Animator>().enabled=(true);
+				Dlg_background.GetComponent<Animator>().enabled = true;
 				str_mes = string.Empty;
 
 				switch (Star_num)
@@ -630,7 +630,7 @@ public class gameScript : MonoBehaviour
 				catch
 				{
 					obj = new GameObject();
-					obj.name = ("star_sound");
+					obj.name = "star_sound";
 					obj.AddComponent<AudioSource>();
 					audio = obj.GetComponent<AudioSource>();
 					if (flag_num >= 3)
@@ -926,7 +926,7 @@ public class gameScript : MonoBehaviour
 	private void loading_data()
 	{
 		string[] stringVec;
-		TextAsset textData = (TextAsset)(Resources.Load("initialData/levelData"));
+		TextAsset textData = (TextAsset)Resources.Load("initialData/levelData");
 		ByteReader reader = new ByteReader(textData);
 		int row = 0;
 		int colume = 0;
@@ -962,7 +962,7 @@ public class gameScript : MonoBehaviour
 			input_data.levelData.Add(dataLine.Trim());
 
 		}
-		textData = (TextAsset)(Resources.Load("initialData/matchingData"));
+		textData = (TextAsset)Resources.Load("initialData/matchingData");
 		reader = new ByteReader(textData);
 		while (reader.canRead)
 		{
@@ -975,7 +975,7 @@ public class gameScript : MonoBehaviour
 			input_data.matchingData.Add(dataLine.ToLower().Trim());
 
 		}
-		textData = (TextAsset)(Resources.Load("initialData/arrangData"));
+		textData = (TextAsset)Resources.Load("initialData/arrangData");
 		reader = new ByteReader(textData);
 		while (reader.canRead)
 		{
@@ -987,7 +987,7 @@ public class gameScript : MonoBehaviour
 			}
 			input_data.arrange_data.Add(dataLine.ToLower().Trim());
 		}
-		textData = (TextAsset)(Resources.Load("initialData/extrawords"));
+		textData = (TextAsset)Resources.Load("initialData/extrawords");
 		reader = new ByteReader(textData);
 		while (reader.canRead)
 		{
@@ -1276,23 +1276,23 @@ public class gameScript : MonoBehaviour
 				tile = NGUITools.AddChild(Charact_Back_Pan, tileBack);
 				tile.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(cellHeight1, cellWidth1);
 				tile.transform.GetComponent<RectTransform>().Rotate(0f, 0f, 90f);
-				tile.name = ("tileBack" + (n + 1).ToString());
+				tile.name = "tileBack" + (n + 1).ToString();
 				if (i % 2 == 1)
 				{
-					tile.transform.localPosition = new Vector3((i * 1.0f * (cellWidth * 2f + cellWidth / 15) - cellWidth * (tileWidth) + cellWidth) * 3 / 8f,
-						j * -cellHeight + (float)(cellHeight) / 2f + num2_cellH - 3,
+					tile.transform.localPosition = new Vector3((i * (cellWidth * 2f + cellWidth / 15) - cellWidth * tileWidth + cellWidth) * 3 / 8f,
+						j * -cellHeight + cellHeight / 2f + num2_cellH - 3,
 						0.0f);
 				}
 				else
 				{
-					tile.transform.localPosition = new Vector3((i * 1f * (cellWidth * 2f + cellWidth / 15) - cellWidth * (tileWidth) + cellWidth) * 3 / 8f,
+					tile.transform.localPosition = new Vector3((i * (cellWidth * 2f + cellWidth / 15) - cellWidth * tileWidth + cellWidth) * 3 / 8f,
 						j * -cellHeight + num2_cellH - 3,
 						0.0f);
 				}
 
 				tile = NGUITools.AddChild(Charact_Pan, matchItemPrefab);
 				tile.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(cellWidth, cellHeight);
-				tile.name = ("tiles" + (n + 1).ToString());
+				tile.name = "tiles" + (n + 1).ToString();
 				tile_names[j, i] = tile.name;
 				// The n-th live tile keeps its name at index n, in column-major order. Reset, undo
 				// and the snapshot loop all walk the grid in the same order to use these indexes.
@@ -1322,27 +1322,27 @@ public class gameScript : MonoBehaviour
 
 				if (i % 2 == 1)
 				{
-					tile.transform.localPosition = new Vector3((i * 1.0f * (cellWidth * 2f + cellWidth / 15) - cellWidth * (tileWidth) + cellWidth) * 3f / 8f,
-							j * -cellHeight + (float)(cellHeight) / 2f + num2_cellH,
+					tile.transform.localPosition = new Vector3((i * (cellWidth * 2f + cellWidth / 15) - cellWidth * tileWidth + cellWidth) * 3f / 8f,
+							j * -cellHeight + cellHeight / 2f + num2_cellH,
 							0.0f);
 				}
 				else
 				{
-					tile.transform.localPosition = new Vector3((i * 1f * (cellWidth * 2f + cellWidth / 15) - cellWidth * (tileWidth) + cellWidth) * 3 / 8f,
+					tile.transform.localPosition = new Vector3((i * (cellWidth * 2f + cellWidth / 15) - cellWidth * tileWidth + cellWidth) * 3 / 8f,
 							j * -cellHeight + num2_cellH,
 							0.0f);
 				}
 				reset_pos[n] = tile.transform.localPosition;
 				GameObject d;
 				GameObject ob_dimond = new GameObject();
-				ob_dimond.name = ("koko");
+				ob_dimond.name = "koko";
 				if (tile_arrange[j, i] == 2)
 				{
 
 					for (int k = 0; k < 6; k++)
 					{
 						d = NGUITools.AddChild(tile, ob_dimond);
-						d.name = ("Pin" + k.ToString());
+						d.name = "Pin" + k.ToString();
 						d.transform.localPosition = new Vector3(
 							(float)(cellWidth * 0.4 * Mathf.Cos(60 * k * Mathf.PI / 180)),
 							(float)(cellWidth * 0.025 + cellWidth * 0.4 * (Mathf.Sin(60 * k * Mathf.PI / 180))), 0);
@@ -1509,7 +1509,7 @@ public class gameScript : MonoBehaviour
 						if (sound_obj == null)
 						{
 							sound_obj = new GameObject();
-							sound_obj.name = ("Extra_sound");
+							sound_obj.name = "Extra_sound";
 							sound_obj.AddComponent<AudioSource>();
 						}
 
@@ -1606,7 +1606,7 @@ public class gameScript : MonoBehaviour
 			catch
 			{
 				obj = new GameObject();
-				obj.name = ("match_sound");
+				obj.name = "match_sound";
 				obj.AddComponent<AudioSource>();
 				audio = obj.GetComponent<AudioSource>();
 
@@ -1820,7 +1820,7 @@ public class gameScript : MonoBehaviour
 				MainScript.endflag[bn][cl][cln] = true;
 				GameObject temp_cup = GameObject.Find("cup_txt");
 				
-				string cup_value = ("0");
+				string cup_value = "0";
 				if (MainScript.endflag_num(MainScript.endflag) > 0)
 					cup_value = MainScript.endflag_num(MainScript.endflag).ToString();
 				temp_cup.GetComponent<Text>().text = cup_value + "/223";
@@ -2025,7 +2025,7 @@ public class gameScript : MonoBehaviour
 		int n = -1;
 		for (int i = 0; i < array_str.Count; i++)
 		{
-			cusor1 = -(200f + (guessingScale) / 2 + guessingScale * 0.97f * i);
+			cusor1 = -(200f + guessingScale / 2 + guessingScale * 0.97f * i);
 			cusor = array_width[i];
 			widthoffset = -cusor / 2 + guessingScale / 2;
 			for (int j = 0; j < array_str[i]; j++)
@@ -2036,9 +2036,9 @@ public class gameScript : MonoBehaviour
 				{
 					n3++;
 					obj = NGUITools.AddChild(Guessing_Pan, GuessingBack);
-					obj.name = ("GuessBack" + (n3).ToString());
+					obj.name = "GuessBack" + n3.ToString();
 					obj.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(guessingScale, guessingScale);
-					t1 = widthoffset + (byk) * guessingScale * 0.95f;
+					t1 = widthoffset + byk * guessingScale * 0.95f;
 					obj.transform.localPosition = new Vector3(t1, cusor1, 0);
 					Hint_Location.Add(obj.transform.localPosition);
 
@@ -2081,7 +2081,7 @@ public class gameScript : MonoBehaviour
 				//둘레표시
 				obj = Instantiate(hint_tile1);
 				obj.transform.parent = Hint_Pan.transform;
-				obj.name=(c);
+				obj.name = c;
 				Array.Resize(ref obj_name, obj_name.Length + 1);
 				obj_name[obj_name.Length - 1] = c;
 				obj.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(guessingScale * 0.9f, guessingScale * 0.9f);
@@ -2123,11 +2123,11 @@ public class gameScript : MonoBehaviour
 		{
 			if (i == 0)
 			{
-				str1 = (match_struct.MatchingNumber[i] - 1).ToString().Trim();
+				str1 = (match_struct.MatchingNumber[i] - 1).ToString();
 			}
 			else
 			{
-				str1 = str1 + "," + (match_struct.MatchingNumber[i] - 1).ToString().Trim();
+				str1 = str1 + "," + (match_struct.MatchingNumber[i] - 1).ToString();
 			}
 		}
 		Prev_wordData = new struct_Prev_wordData[tileHeight, tileWidth];
@@ -2339,7 +2339,7 @@ public class gameScript : MonoBehaviour
 			level_back_img.GetComponent<RectTransform>().anchorMin = new Vector2(0.5f - width / 2, level_back_img.GetComponent<RectTransform>().anchorMin.y);
 			level_back_img.GetComponent<RectTransform>().anchorMax = new Vector2(0.5f + width / 2, level_back_img.GetComponent<RectTransform>().anchorMax.y);
 			initial_variable();
-			Play_title.GetComponent<Text>().text = (MainScript.level_name[MainScript.current_blockindex][MainScript.current_level] + "-" + MainScript.current_levelNum);
+			Play_title.GetComponent<Text>().text = MainScript.level_name[MainScript.current_blockindex][MainScript.current_level] + "-" + MainScript.current_levelNum;
 			if (!MainScript.levflag[0])
 			{
 				level1_startFlag = true;
@@ -2911,7 +2911,7 @@ public class gameScript : MonoBehaviour
 			n2++;
 			string temp = str.Substring(n2, 1);
 			obj = NGUITools.AddChild(Hint_Pan, hint_tile);
-			obj.name = ("GuessWord" + (i + 1).ToString());
+			obj.name = "GuessWord" + (i + 1).ToString();
 			str1[i - n] = obj.name;
 			obj.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(guessingScale * 0.9f, guessingScale * 0.9f);
 			obj.transform.localPosition = 
@@ -3031,7 +3031,7 @@ public class gameScript : MonoBehaviour
 
 	public void Hint_find()
 	{
-		if (MainScript.Money < 25.0)
+		if (MainScript.Money < 25)
 		{
 			MainScript.GetMore.SetActive(true);
 			MainScript.sound();
@@ -3139,7 +3139,7 @@ public class gameScript : MonoBehaviour
 	{
 		GameObject obj;
 		obj = NGUITools.AddChild(Charact_Pan, markTopic);
-		obj.name = ("marksVal");
+		obj.name = "marksVal";
 		string str3 = string.Empty;
 		if (n == 0)
 		{
@@ -3217,7 +3217,7 @@ public class gameScript : MonoBehaviour
 		{
 			starParticle[index][i] = new GameObject();
 			starParticle[index][i].transform.parent = obj.transform;
-			starParticle[index][i].name = ("star_particle");
+			starParticle[index][i].name = "star_particle";
 			starParticle[index][i].AddComponent<Image>();
 			starParticle[index][i].GetComponent<Image>().sprite = Resources.Load<Sprite>("sprite/particle");
 			Vector3 temp = star_obj1[num1].GetComponent<RectTransform>().localPosition;
@@ -3336,7 +3336,7 @@ public class gameScript : MonoBehaviour
 			{
 				objvec[j] = new GameObject();
 				objvec[j].transform.parent = MainScript.LevelEndPanel.transform;
-				objvec[j].name = ("fire_particle");
+				objvec[j].name = "fire_particle";
 				objvec[j].AddComponent<Image>();
 				int n = MainScript.atlas_index(atlas0, "fireparticle");
 				objvec[j].GetComponent<Image>().sprite = atlas0[n];
@@ -3378,7 +3378,7 @@ public class gameScript : MonoBehaviour
 	private AnimationClip firework(int nn)
 	{
 		AnimationClip tmp_clip = new AnimationClip();
-		tmp_clip.legacy = (true);
+		tmp_clip.legacy = true;
 
 		Keyframe[] keyframes_y = new Keyframe[22];
 		Keyframe[] keyframes_x = new Keyframe[22];
@@ -3508,7 +3508,7 @@ public class gameScript : MonoBehaviour
 		catch
 		{
 			obj = new GameObject();
-			obj.name = ("level_end_sound");
+			obj.name = "level_end_sound";
 			obj.AddComponent<AudioSource>();
 			audio = obj.GetComponent<AudioSource>();
 			audio.clip = Resources.Load<AudioClip>("AudioClip/gameover");
@@ -3595,7 +3595,7 @@ public class gameScript : MonoBehaviour
 	private AnimationClip wordlistcompletion_firework(Vector2 pos, GameObject obj)
 	{
 		AnimationClip tmp_clip = new AnimationClip();
-		tmp_clip.legacy = (true);
+		tmp_clip.legacy = true;
 
 		Keyframe[] keyframes_x = new Keyframe[42];
 		Keyframe[] keyframes_y = new Keyframe[42];
@@ -3657,7 +3657,7 @@ public class gameScript : MonoBehaviour
 		{
 			objvec[i] = new GameObject();
 			objvec[i].transform.parent = MainScript.PlayProcess.transform;
-			objvec[i].name = ("wordlistcompletion");
+			objvec[i].name = "wordlistcompletion";
 			objvec[i].AddComponent<Image>();
 			objvec[i].GetComponent<Image>().sprite = Resources.Load<Sprite>("sprite/particle");
 			Vector3 vpos = new Vector3(0, 0, 0);
@@ -3714,7 +3714,7 @@ public class gameScript : MonoBehaviour
 				if (obj == null)
 				{
 					obj = new GameObject();
-					obj.name = ("wordlistcompletion");
+					obj.name = "wordlistcompletion";
 					obj.AddComponent<AudioSource>();
 				}
 				AudioSource audio = obj.GetComponent<AudioSource>();
@@ -3880,7 +3880,7 @@ public class gameScript : MonoBehaviour
 	private AnimationClip Tile_animation(Vector3 pos)
 	{
 		AnimationClip n = new AnimationClip();
-		n.legacy = (true);
+		n.legacy = true;
 		float num_h = UnityEngine.Random.Range(40.0f, 150.0f);
 		float num_v = UnityEngine.Random.Range(10.0f * MainScript.height / 960, 500.0f * MainScript.height / 960);
 		float aggv = 0.4f;
@@ -3914,7 +3914,7 @@ public class gameScript : MonoBehaviour
 	private void SolutionAnimation(Vector3[] pos)
 	{
 		AnimationClip n = new AnimationClip();
-		n.legacy = (true);
+		n.legacy = true;
 		Keyframe[] k1 = new Keyframe[pos.Length + 2];
 		Keyframe[] k2 = new Keyframe[pos.Length + 2];
 		for (int i = 0; i < pos.Length; i++)
@@ -3946,7 +3946,7 @@ public class gameScript : MonoBehaviour
 	private AnimationClip GuessPanel_animation(float px)
 	{
 		AnimationClip n = new AnimationClip();
-		n.legacy = (true);
+		n.legacy = true;
 		Keyframe[] k1 = new Keyframe[5];
 		k1[0] = new Keyframe(0, px);
 		k1[1] = new Keyframe(0.05f, px - 20);
@@ -3961,7 +3961,7 @@ public class gameScript : MonoBehaviour
 	private AnimationClip Guessword_animation(int index, int length)
 	{
 		AnimationClip n = new AnimationClip();
-		n.legacy = (true);
+		n.legacy = true;
 		Keyframe[] k1 = new Keyframe[5];
 		Keyframe[] k2 = new Keyframe[5];
 		// Letters pop in one after another. The whole word takes 0.9 s, so a 3-letter word starts
@@ -3988,7 +3988,7 @@ public class gameScript : MonoBehaviour
 	private AnimationClip charaterGoin_animation(float alltime, Vector2 fpos, Vector2 lpos)
 	{
 		AnimationClip m = new AnimationClip();
-		m.legacy = (true);
+		m.legacy = true;
 		Keyframe[] k1 = new Keyframe[3];
 		Keyframe[] k2 = new Keyframe[3];
 		float spd = 1500f;
@@ -4011,7 +4011,7 @@ public class gameScript : MonoBehaviour
 	private AnimationClip tile_move(Vector3 fpos, float ly, int gas, int index)
 	{
 		AnimationClip m = new AnimationClip();
-		m.legacy = (true);
+		m.legacy = true;
 
 		// Tiles in a column fall one after another, 0.1 s apart per fall distance. Each drop takes
 		// 0.15 s per cell fallen.
@@ -4039,7 +4039,7 @@ public class gameScript : MonoBehaviour
 		if (interval_time > 0.25f)
 			interval_time = 0.25f;
 		AnimationClip m = new AnimationClip();
-		m.legacy = (true);
+		m.legacy = true;
 		Keyframe[] k1 = new Keyframe[3];
 		Keyframe[] k2 = new Keyframe[3];
 		k1[0] = new Keyframe(index * interval_time / 2, fpos.y);
