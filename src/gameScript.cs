@@ -606,20 +606,19 @@ public class gameScript : MonoBehaviour
 			{
 				Dlg_sound_flag = false;
 
-				int flag_num = Star_num;
 				GameObject obj;
 				AudioSource audio;
 				try
 				{
 					obj = GameObject.Find("star_sound");
 					audio = obj.GetComponent<AudioSource>();
-					if (flag_num >= 3)
+					if (Star_num >= 3)
 					{
 						audio.clip = Resources.Load<AudioClip>("AudioClip/star_sfx3");
 					}
 					else
 					{
-						audio.clip = Resources.Load<AudioClip>("AudioClip/star_sfx" + flag_num.ToString());
+						audio.clip = Resources.Load<AudioClip>("AudioClip/star_sfx" + Star_num.ToString());
 					}
 
 					if (MainScript.soundflag)
@@ -633,13 +632,13 @@ public class gameScript : MonoBehaviour
 					obj.name = "star_sound";
 					obj.AddComponent<AudioSource>();
 					audio = obj.GetComponent<AudioSource>();
-					if (flag_num >= 3)
+					if (Star_num >= 3)
 					{
 						audio.clip = Resources.Load<AudioClip>("AudioClip/star_sfx3");
 					}
 					else
 					{
-						audio.clip = Resources.Load<AudioClip>("AudioClip/star_sfx" + flag_num.ToString());
+						audio.clip = Resources.Load<AudioClip>("AudioClip/star_sfx" + Star_num.ToString());
 					}
 
 					obj.AddComponent<AudioListener>();
@@ -1012,9 +1011,6 @@ public class gameScript : MonoBehaviour
 				input_data.extra_words[input_data.extra_words.Length - 1][input_data.extra_words[input_data.extra_words.Length - 1].Length - 1] = dataLine;
 			}
 		}
-		stringVec = null;
-		textData = null;
-		reader = null;
 	}
 
 
@@ -1824,8 +1820,6 @@ public class gameScript : MonoBehaviour
 				if (MainScript.endflag_num(MainScript.endflag) > 0)
 					cup_value = MainScript.endflag_num(MainScript.endflag).ToString();
 				temp_cup.GetComponent<Text>().text = cup_value + "/223";
-				temp_cup = null;
-				cup_value = null;
 				int n1 = MainScript.star_value[bn][cl][cln];
 				if (n1 < Star_num)
 				{
@@ -1864,7 +1858,6 @@ public class gameScript : MonoBehaviour
 					GameObject n2 = GameObject.Find("resetmark");
 					n2.GetComponent<Animation>().Play("resetRotation");
 					n2.GetComponent<Animation>().wrapMode = WrapMode.Loop;
-					n2 = null;
 				}
 			}
 		}
@@ -2693,8 +2686,6 @@ public class gameScript : MonoBehaviour
 				}
 			}
 		}
-		vec_temp.Clear();
-		s1 = null;
 	}
 
 	/// <summary>
@@ -2946,19 +2937,16 @@ public class gameScript : MonoBehaviour
 
 	public void Dlg_next()
 	{
-		GameObject obj;
-
-		obj = GameObject.Find("Dlg_background");
-		for (int i = 0; i < obj.transform.childCount; i++)
+		GameObject Dlg_background = GameObject.Find("Dlg_background");
+		for (int i = 0; i < Dlg_background.transform.childCount; i++)
 		{
-			if (obj.transform.GetChild(i).name == "star_particle")
+			if (Dlg_background.transform.GetChild(i).name == "star_particle")
 			{
-				Destroy(obj.transform.GetChild(i).gameObject);
+				Destroy(Dlg_background.transform.GetChild(i).gameObject);
 			}
 		}
 		star_particleflag = false;
 
-		GameObject Dlg_background = GameObject.Find("Dlg_background");
 		if (hiddentheme_flag1)
 		{
 			Dlg_background.GetComponent<Animator>().Play("Dlg_down" + (Star_num + 4).ToString());
@@ -2974,19 +2962,16 @@ public class gameScript : MonoBehaviour
 
 	public void Dlg_reset()
 	{
-		GameObject obj;
-
-		obj = GameObject.Find("Dlg_background");
-		for (int i = 0; i < obj.transform.childCount; i++)
+		GameObject Dlg_background = GameObject.Find("Dlg_background");
+		for (int i = 0; i < Dlg_background.transform.childCount; i++)
 		{
-			if (obj.transform.GetChild(i).name == "star_particle")
+			if (Dlg_background.transform.GetChild(i).name == "star_particle")
 			{
-				Destroy(obj.transform.GetChild(i).gameObject);
+				Destroy(Dlg_background.transform.GetChild(i).gameObject);
 			}
 		}
 		star_particleflag = false;
 
-		GameObject Dlg_background = GameObject.Find("Dlg_background");
 		if (hiddentheme_flag1)
 		{
 			Dlg_background.GetComponent<Animator>().Play("Dlg_down" + (Star_num + 4).ToString());
@@ -3003,19 +2988,16 @@ public class gameScript : MonoBehaviour
 
 	public void Dlg_level()
 	{
-		GameObject obj;
-
-		obj = GameObject.Find("Dlg_background");
-		for (int i = 0; i < obj.transform.childCount; i++)
+		GameObject Dlg_background = GameObject.Find("Dlg_background");
+		for (int i = 0; i < Dlg_background.transform.childCount; i++)
 		{
-			if (obj.transform.GetChild(i).name == "star_particle")
+			if (Dlg_background.transform.GetChild(i).name == "star_particle")
 			{
-				Destroy(obj.transform.GetChild(i).gameObject);
+				Destroy(Dlg_background.transform.GetChild(i).gameObject);
 			}
 		}
 		star_particleflag = false;
 
-		GameObject Dlg_background = GameObject.Find("Dlg_background");
 		if (hiddentheme_flag1)
 		{
 			Dlg_background.GetComponent<Animator>().Play("Dlg_down" + (Star_num + 4).ToString());
@@ -3896,7 +3878,6 @@ public class gameScript : MonoBehaviour
 		// time 3t to the bottom of the screen, scaled by height/960.
 		float v0y = Mathf.Sqrt(2.0f * aggy * num_v);
 		float t = v0y / aggy;
-		int ff = Mathf.FloorToInt(t / 0.5f + 0.5f);
 		Keyframe[] k1 = new Keyframe[3];
 		k1[0] = new Keyframe(0, pos.y);
 		k1[1] = new Keyframe(t, v0y * v0y / aggy / 2.0f + pos.y);
