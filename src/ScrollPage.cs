@@ -74,8 +74,8 @@ public class ScrollPage : ScrollRect {
          
         if ( _pageIndex < 0 ) { 
             _pageIndex = 0; 
-        } else if ( _pageIndex > 3 ) { 
-            _pageIndex = 3; 
+        } else if ( _pageIndex > pages - 1 ) { 
+            _pageIndex = pages - 1; 
         } 
 
         GotoPage( _pageIndex ); 
@@ -96,7 +96,7 @@ public class ScrollPage : ScrollRect {
 		slider.GetComponent<Image>().sprite = MainScript.atlas0[id];
 
 		id = MainScript.atlas_index( MainScript.atlas0 , "page_num" );
-		for(int i = 0 ; i < 4 ; i++){
+		for(int i = 0 ; i < pages ; i++){
 			if(i != page_index){
 				GameObject point = GameObject.Find( "Point"+(i+1).ToString() );
 				point.GetComponent<Image>().sprite = MainScript.atlas0[id];

@@ -109,7 +109,7 @@ public class gameMenu : MonoBehaviour
 		Quest_state = new int[40];
 		Quest_rectx = new float[40];
 		Quest_recty = new float[40];
-		for (int i = 0; i < 40; i++)
+		for (int i = 0; i < Quest_rectx.Length; i++)
 		{
 			// Quests are spaced by the step gameScript moves a completed one past each other quest.
 			Quest_rectx[i] = i * (0.021f + 0.0034f);

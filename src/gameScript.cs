@@ -687,7 +687,7 @@ public class gameScript : MonoBehaviour
 						float move_speed = 0.021f;
 						float current_x = MainScript.Quest_rectx[9];
 
-						for (int i = 0; i < 40; i++)
+						for (int i = 0; i < MainScript.Quest_rectx.Length; i++)
 						{
 							if (i == 9)
 								continue;
@@ -715,7 +715,7 @@ public class gameScript : MonoBehaviour
 						float move_speed = 0.021f;
 						float current_x = MainScript.Quest_rectx[6];
 
-						for (int i = 0; i < 40; i++)
+						for (int i = 0; i < MainScript.Quest_rectx.Length; i++)
 						{
 							if (i == 6)
 								continue;
@@ -1548,7 +1548,7 @@ public class gameScript : MonoBehaviour
 					float move_speed = 0.021f;
 					float current_x = MainScript.Quest_rectx[i];
 
-					for (int j = 0; j < 40; j++)
+					for (int j = 0; j < MainScript.Quest_rectx.Length; j++)
 					{
 						if (j == i)
 							continue;
