@@ -476,7 +476,7 @@ public class gameScript : MonoBehaviour
 		MainScript.extraScroll_initial();
 	}
 
-	private void Update()//20.09.07
+	private void Update()
 	{
 		GameObject msgObj;
 		GameObject Dlg_background;
@@ -1402,7 +1402,7 @@ public class gameScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// 마우스다운을 현재의 화면으로 옮겨놓은 함수이다.20.09.06
+	/// 마우스다운을 현재의 화면으로 옮겨놓은 함수이다.
 	/// </summary>
 	public void set_MouseDownflage()
 	{
@@ -2736,7 +2736,7 @@ public class gameScript : MonoBehaviour
 		{
 			return;
 		}
-		//타일이 갔을 때의 경향을 판리에 이용할 필요가 있다.9/2
+		//타일이 갔을 때의 경향을 판리에 이용할 필요가 있다.
 		if (MainScript.current_level == MainScript.endflag[MainScript.current_blockindex].Length - 1 && MainScript.up_down[MainScript.current_blockindex])
 		{
 			mode = 0;
