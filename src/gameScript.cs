@@ -681,9 +681,9 @@ public class gameScript : MonoBehaviour
 					if (MainScript.stuckflag && MainScript.Quest_state[9] < 2 && MainScript.Quest_flag(9))
 					{
 						MainScript.Quest_state[9] = 2;
-						GameObject n3 = GameObject.Find("Questend");
-						n3.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>("Animation/narration");
-						n3.GetComponent<Animator>().Play("narration");
+						GameObject narration_obj = GameObject.Find("Questend");
+						narration_obj.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>("Animation/narration");
+						narration_obj.GetComponent<Animator>().Play("narration");
 						float move_speed = 0.021f;
 						float current_x = MainScript.Quest_rectx[9];
 
@@ -709,9 +709,9 @@ public class gameScript : MonoBehaviour
 					if (MainScript.friendflag && MainScript.Quest_state[6] < 2 && MainScript.Quest_flag(6))
 					{
 						MainScript.Quest_state[6] = 2;
-						GameObject n3 = GameObject.Find("Questend");
-						n3.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>("Animation/narration");
-						n3.GetComponent<Animator>().Play("narration");
+						GameObject narration_obj = GameObject.Find("Questend");
+						narration_obj.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>("Animation/narration");
+						narration_obj.GetComponent<Animator>().Play("narration");
 						float move_speed = 0.021f;
 						float current_x = MainScript.Quest_rectx[6];
 
@@ -738,7 +738,7 @@ public class gameScript : MonoBehaviour
 
 		if (down_flag)
 		{
-			bool temp = false;
+			bool falling = false;
 			for (int i = 0; i < tile_downs.Length; i++)
 			{
 				if (tile_downs[i] != null)
@@ -747,12 +747,12 @@ public class gameScript : MonoBehaviour
 					// height.
 					if (tile_downs[i].transform.localPosition.y > -0.7916667f * MainScript.height)
 					{
-						temp = true;
+						falling = true;
 						break;
 					}
 				}
 			}
-			if (temp)
+			if (falling)
 			{
 				for (int i = 0; i < tile_downs.Length; i++)
 				{
@@ -902,16 +902,16 @@ public class gameScript : MonoBehaviour
 
 		if (wordlistcompleteflag)
 		{
-			bool temp = false;
+			bool found = false;
 			for(int i = 0; i < MainScript.PlayProcess.transform.childCount; i++)
 			{
 				if(MainScript.PlayProcess.transform.GetChild(i).name == "wordlistcompletion")
 				{
 					MainScript.PlayProcess.transform.GetChild(i ).Rotate(0f,0f,5f);
-					temp = true;
+					found = true;
 				}
 			}
-			if (!temp)
+			if (!found)
 			{
 				wordlistcompleteflag = false;
 				if (wordlistcompleteflag1)
@@ -1020,7 +1020,7 @@ public class gameScript : MonoBehaviour
 		array_str = new List<int>();
 		array_width = new List<float>();
 		float gScale = 80;
-		float temp = gScale - 1;
+		float fit_scale = gScale - 1;
 		float cusor = 0;
 		int row = 0;
 		int num = 0;
@@ -1028,7 +1028,7 @@ public class gameScript : MonoBehaviour
 		// height row*1.1*scale stays within 150. With 2 rows it stops once scale is at most
 		// 150/2.2, which is about 68. A word wider than 580 on its own lowers the scale by 1 and
 		// retries.
-		while (temp < gScale)
+		while (fit_scale < gScale)
 		{
 			row = 1;
 			num = 0;
@@ -1053,7 +1053,7 @@ public class gameScript : MonoBehaviour
 					if (m_str[i].Length * gScale > 580)
 					{
 						gScale--;
-						temp--;
+						fit_scale--;
 						tooWide = true;
 						break;
 					}
@@ -1080,7 +1080,7 @@ public class gameScript : MonoBehaviour
 				cusor = 0;
 				gScale--;
 			}
-			temp = 150 / (row * 1.1f);
+			fit_scale = 150 / (row * 1.1f);
 		}
 
 		return gScale;
@@ -1127,12 +1127,12 @@ public class gameScript : MonoBehaviour
 				GameObject tile_sole = GameObject.Find("tiles" + (Convert.ToInt16(solutionWordCharact[i]) + 1));
 
 				tile_sole.GetComponent<RectTransform>().sizeDelta = new Vector2(cellWidth, cellHeight);
-				float n5 = tile_sole.GetComponent<RectTransform>().sizeDelta.x;
+				float width = tile_sole.GetComponent<RectTransform>().sizeDelta.x;
 
 				tile_sole.GetComponent<RectTransform>().position =
 					new Vector3(
 					tile_sole.GetComponent<RectTransform>().position.x,
-					tile_sole.GetComponent<RectTransform>().position.y + n5 / 100,
+					tile_sole.GetComponent<RectTransform>().position.y + width / 100,
 					0f);
 				tile_sole.GetComponent<RectTransform>().localEulerAngles =
 					new Vector3(0, 0, 0);
@@ -1146,17 +1146,17 @@ public class gameScript : MonoBehaviour
 				level1_vec[i] = 0;
 			}
 		}
-		float temp = 0;
-		string charc1 = string.Empty;
+		float distance = 0;
+		string label = string.Empty;
 		// Swipe step rule: a tile joins the chain only if its centre is within 1.2 cell widths of
 		// the last chain tile, so only neighbouring hex tiles connect. The first tile has no
 		// predecessor and always passes.
-		string charc2 = string.Empty;
-		int n1 = match_struct.MatchingPos.Count;
+		string letters = string.Empty;
+		int count = match_struct.MatchingPos.Count;
 		int n2 = -1;
-		if(n1 != 0)
-		temp = Mathf.Sqrt(Mathf.Pow(match_struct.MatchingPos[n1 - 1].x - tile.transform.localPosition.x, 2) + Mathf.Pow(match_struct.MatchingPos[n1 - 1].y - tile.transform.localPosition.y, 2));
-		if (temp > cellScale*1.2f)
+		if(count != 0)
+		distance = Mathf.Sqrt(Mathf.Pow(match_struct.MatchingPos[count - 1].x - tile.transform.localPosition.x, 2) + Mathf.Pow(match_struct.MatchingPos[count - 1].y - tile.transform.localPosition.y, 2));
+		if (distance > cellScale*1.2f)
 			return;
 		if (!match_struct.MatchingNumber.Contains(tile.Number))
 		{
@@ -1182,12 +1182,12 @@ public class gameScript : MonoBehaviour
 			match_struct.add_Matching_tile(tile);
 		}
 
-		n1 = match_struct.MatchingNumber.Count;
+		count = match_struct.MatchingNumber.Count;
 		// Swiping back onto the tile before the last one undoes the last step. The newest tile is
 		// restored to its idle sprite and removed from the chain.
-		if (n1 - 2 >= 0 && match_struct.MatchingNumber[n1 - 2] == tile.Number)
+		if (count - 2 >= 0 && match_struct.MatchingNumber[count - 2] == tile.Number)
 		{
-			get_tile = GameObject.Find(match_struct.TileNames[n1 - 1]);
+			get_tile = GameObject.Find(match_struct.TileNames[count - 1]);
 			n2 = MainScript.atlas_index(atlas3, "tile0");
 			get_tile.transform.GetChild(0).GetComponent<RectTransform>().localPosition =
 				new Vector3(0f, cellWidth / 100, 0f);
@@ -1208,7 +1208,7 @@ public class gameScript : MonoBehaviour
 			{
 				get_tile.transform.GetChild(1).gameObject.SetActive(false);
 			}
-			match_struct.Remove_Matching_tile(n1 - 1, 1);
+			match_struct.Remove_Matching_tile(count - 1, 1);
 			if (get_tile.transform.childCount > 2)
 			{
 				for (int i = 0; i < 6; i++)
@@ -1224,11 +1224,11 @@ public class gameScript : MonoBehaviour
 
 		for (int i = 0; i < match_struct.MatchingNumber.Count; i++)
 		{
-			charc1 = charc1 + match_struct.MatchingCharaters[i];
-			charc2 += match_struct.MatchingCharaters1[i];
+			label = label + match_struct.MatchingCharaters[i];
+			letters += match_struct.MatchingCharaters1[i];
 		}
-		MatchingLabel.text = charc1.ToUpper();
-		MatchingString = charc2.ToUpper();
+		MatchingLabel.text = label.ToUpper();
+		MatchingString = letters.ToUpper();
 	}
 
 	/// <summary>
@@ -1239,16 +1239,16 @@ public class gameScript : MonoBehaviour
 
 		int n = -1;
 		GameObject tile = null;
-		MatchTile tile1;
-		float num2_cellH = 0f;
-		float num3_cellWidth = 0f;
-		float tempx = -600;
+		MatchTile match_tile;
+		float top_y = 0f;
+		float centre_distance = 0f;
+		float start_x = -600;
 		tiles = new List<GameObject>();
 
 		if (!tile_arrange_flage)
-			num2_cellH = 215 - cellHeight / 2f;//타일의 높이
+			top_y = 215 - cellHeight / 2f;//타일의 높이
 		else
-			num2_cellH = 215 - cellHeight;//타일의 높이
+			top_y = 215 - cellHeight;//타일의 높이
 
 		// The hex tile is wider than it is tall, at a ratio of about 200:180, plus 5% of its
 		// height. For example, height 80 gives width 80*200/180 + 4, which is about 92.9.
@@ -1257,11 +1257,11 @@ public class gameScript : MonoBehaviour
 		cellWidth1 = cellWidth * 0.95f;
 		cellHeight1 = cellHeight * 0.95f;
 
-		// These are integer divisions, so the +0.5 has no effect before flooring. n2 and n3 are
-		// the integer centre column and row, used to delay the entry animation of tiles further
-		// from the centre.
-		int n2 = Mathf.FloorToInt(tileWidth / 2 + 0.5f);
-		int n3 = Mathf.FloorToInt(tileHeight / 2 + 0.5f);
+		// These are integer divisions, so the +0.5 has no effect before flooring. centre_col and
+		// centre_row are the integer centre column and row, used to delay the entry animation of
+		// tiles further from the centre.
+		int centre_col = Mathf.FloorToInt(tileWidth / 2 + 0.5f);
+		int centre_row = Mathf.FloorToInt(tileHeight / 2 + 0.5f);
 		for (int i = 0; i < tileWidth; i++)
 		{
 			for (int j = 0; j < tileHeight; j++)
@@ -1276,13 +1276,13 @@ public class gameScript : MonoBehaviour
 				if (i % 2 == 1)
 				{
 					tile.transform.localPosition = new Vector3((i * (cellWidth * 2f + cellWidth / 15) - cellWidth * tileWidth + cellWidth) * 3 / 8f,
-						j * -cellHeight + cellHeight / 2f + num2_cellH - 3,
+						j * -cellHeight + cellHeight / 2f + top_y - 3,
 						0.0f);
 				}
 				else
 				{
 					tile.transform.localPosition = new Vector3((i * (cellWidth * 2f + cellWidth / 15) - cellWidth * tileWidth + cellWidth) * 3 / 8f,
-						j * -cellHeight + num2_cellH - 3,
+						j * -cellHeight + top_y - 3,
 						0.0f);
 				}
 
@@ -1319,13 +1319,13 @@ public class gameScript : MonoBehaviour
 				if (i % 2 == 1)
 				{
 					tile.transform.localPosition = new Vector3((i * (cellWidth * 2f + cellWidth / 15) - cellWidth * tileWidth + cellWidth) * 3f / 8f,
-							j * -cellHeight + cellHeight / 2f + num2_cellH,
+							j * -cellHeight + cellHeight / 2f + top_y,
 							0.0f);
 				}
 				else
 				{
 					tile.transform.localPosition = new Vector3((i * (cellWidth * 2f + cellWidth / 15) - cellWidth * tileWidth + cellWidth) * 3 / 8f,
-							j * -cellHeight + num2_cellH,
+							j * -cellHeight + top_y,
 							0.0f);
 				}
 				reset_pos[n] = tile.transform.localPosition;
@@ -1349,17 +1349,17 @@ public class gameScript : MonoBehaviour
 					}
 				}
 				Destroy(ob_dimond);
-				tile1 = tile.GetComponent<MatchTile>();
-				tile1.target = this.gameObject;
-				tile1.Number = n + 1;
+				match_tile = tile.GetComponent<MatchTile>();
+				match_tile.target = this.gameObject;
+				match_tile.Number = n + 1;
 
 				if (tile_arrange[j, i] == 3)
 				{
-					tile1.character = "?";
+					match_tile.character = "?";
 				}
 				else
-					tile1.character = chatracters[n];
-				tile1.character1 = chatracters[n];
+					match_tile.character = chatracters[n];
+				match_tile.character1 = chatracters[n];
 				tiles.Add(tile);
 				Prev_wordData[j, i].letter = chatracters[n].ToLower();
 				Prev_wordData[j, i].x = i;
@@ -1384,16 +1384,16 @@ public class gameScript : MonoBehaviour
 				{
 					Prev_wordData[j, i].letterType = 3;
 				}
-				num3_cellWidth = Mathf.Sqrt(Mathf.Pow(i - n2, 2) + Mathf.Pow(j - n3, 2));
-				if (i > n2)
+				centre_distance = Mathf.Sqrt(Mathf.Pow(i - centre_col, 2) + Mathf.Pow(j - centre_row, 2));
+				if (i > centre_col)
 				{
-					tempx = 600;
+					start_x = 600;
 				}
 				// The entry delay grows with distance from the centre: 0.3 per cell plus 0.2.
 				// Tiles to the right of centre fly in from x = 600, and the others from x = -600.
 				tile.AddComponent<Animation>();
-				tile.GetComponent<Animation>().AddClip(charaterGoin_animation(num3_cellWidth * 0.3f + 0.2f,
-				new Vector2(tempx, tile.transform.localPosition.y + UnityEngine.Random.Range(-50f, 50f)),
+				tile.GetComponent<Animation>().AddClip(charaterGoin_animation(centre_distance * 0.3f + 0.2f,
+				new Vector2(start_x, tile.transform.localPosition.y + UnityEngine.Random.Range(-50f, 50f)),
 				new Vector2(tile.transform.localPosition.x, tile.transform.localPosition.y))
 				, "tileGoin");
 				tile.GetComponent<Animation>().Play("tileGoin");
@@ -1423,8 +1423,8 @@ public class gameScript : MonoBehaviour
 		}
 		// The swipe is compared with the level's word list in lower case. MatchingString is the
 		// real letter, so a '?' tile counts as its hidden letter.
-		bool flag = matching_string1.Contains(MatchingString.ToLower());
-		bool flag1 = false;
+		bool matched = matching_string1.Contains(MatchingString.ToLower());
+		bool extra_found = false;
 		int bn = MainScript.current_blockindex;
 		int cl = MainScript.current_level;
 		int cln = MainScript.current_levelNum - 1;
@@ -1499,7 +1499,7 @@ public class gameScript : MonoBehaviour
 							obj.GetComponent<Animation>().AddClip(extraWordHiden(obj.transform.localPosition, j, MatchingString.Length, obj), "extraHiden");
 							obj.GetComponent<Animation>().Play("extraHiden");
 						}
-						if (!flag)
+						if (!matched)
 						{
 						GameObject sound_obj = GameObject.Find("Extra_sound");
 						if (sound_obj == null)
@@ -1515,7 +1515,7 @@ public class gameScript : MonoBehaviour
 						sound_obj.AddComponent<AudioListener>();
 						audio.playOnAwake = true;
 						audio.Play();
-						flag1 = true;
+						extra_found = true;
 						}
 
 						GameObject obj1 = GameObject.Find("extraBtn");
@@ -1525,9 +1525,9 @@ public class gameScript : MonoBehaviour
 					}
 					else
 					{
-						GameObject n3 = GameObject.Find("narrator");
-						n3.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>("Animation/narration");
-						n3.GetComponent<Animator>().Play("narration");
+						GameObject narration_obj = GameObject.Find("narrator");
+						narration_obj.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>("Animation/narration");
+						narration_obj.GetComponent<Animator>().Play("narration");
 					}
 
 					break;
@@ -1542,9 +1542,9 @@ public class gameScript : MonoBehaviour
 				if (MainScript.Quest_state[i] < 2 && MainScript.Quest_flag(i))
 				{
 					MainScript.Quest_state[i] = 2;
-					GameObject n3 = GameObject.Find("Questend");
-					n3.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>("Animation/narration");
-					n3.GetComponent<Animator>().Play("narration");
+					GameObject narration_obj = GameObject.Find("Questend");
+					narration_obj.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>("Animation/narration");
+					narration_obj.GetComponent<Animator>().Play("narration");
 					float move_speed = 0.021f;
 					float current_x = MainScript.Quest_rectx[i];
 
@@ -1572,11 +1572,11 @@ public class gameScript : MonoBehaviour
 		}
 
 		// Wrong swipes also count as moves, which lowers the star rating.
-		if (!flag && MatchingString.Length > 2)
+		if (!matched && MatchingString.Length > 2)
 		{
 			Mouse_Press_num++;
 		}
-		if (!flag1 && MatchingString.Length > 2 && MainScript.soundflag)
+		if (!extra_found && MatchingString.Length > 2 && MainScript.soundflag)
 		{
 			GameObject obj;
 			AudioSource audio;
@@ -1585,7 +1585,7 @@ public class gameScript : MonoBehaviour
 				obj = GameObject.Find("match_sound");
 				audio = obj.GetComponent<AudioSource>();
 
-				if (flag)
+				if (matched)
 				{
 					audio.clip = Resources.Load<AudioClip>("AudioClip/clear");
 				}
@@ -1607,7 +1607,7 @@ public class gameScript : MonoBehaviour
 				audio = obj.GetComponent<AudioSource>();
 
 
-				if (flag)
+				if (matched)
 				{
 					audio.clip = Resources.Load<AudioClip>("AudioClip/clear");
 				}
@@ -1620,7 +1620,7 @@ public class gameScript : MonoBehaviour
 				audio.playOnAwake = true;
 				audio.Play();
 			}
-			if (!flag && !flag1)
+			if (!matched && !extra_found)
 			{
 				Hint_Pan.AddComponent<Animation>();
 				Hint_Pan.GetComponent<Animation>().AddClip(GuessPanel_animation(0), "Guess_panelGoin");
@@ -1629,7 +1629,7 @@ public class gameScript : MonoBehaviour
 			}
 		}
 
-		if (flag)
+		if (matched)
 		{ 
 			if (MainScript.fireflash)
 			{
@@ -1820,14 +1820,14 @@ public class gameScript : MonoBehaviour
 				if (MainScript.endflag_num(MainScript.endflag) > 0)
 					cup_value = MainScript.endflag_num(MainScript.endflag).ToString();
 				temp_cup.GetComponent<Text>().text = cup_value + "/223";
-				int n1 = MainScript.star_value[bn][cl][cln];
-				if (n1 < Star_num)
+				int best_stars = MainScript.star_value[bn][cl][cln];
+				if (best_stars < Star_num)
 				{
 					// The stored best stars are capped at 3, even after a 4-star result.
-					n1 = Star_num;
-					if (n1 >= 3)
-						n1 = 3;
-					MainScript.star_value[bn][cl][cln] = n1;
+					best_stars = Star_num;
+					if (best_stars >= 3)
+						best_stars = 3;
+					MainScript.star_value[bn][cl][cln] = best_stars;
 				}
 
 				if (!extrastarflag)
@@ -1855,9 +1855,9 @@ public class gameScript : MonoBehaviour
 				 if (!reset_flag)
 				{
 					Toast.instance.ShowMessage("You are stuck, press reset and select new path.",3.0f);
-					GameObject n2 = GameObject.Find("resetmark");
-					n2.GetComponent<Animation>().Play("resetRotation");
-					n2.GetComponent<Animation>().wrapMode = WrapMode.Loop;
+					GameObject reset_mark = GameObject.Find("resetmark");
+					reset_mark.GetComponent<Animation>().Play("resetRotation");
+					reset_mark.GetComponent<Animation>().wrapMode = WrapMode.Loop;
 				}
 			}
 		}
@@ -1900,13 +1900,13 @@ public class gameScript : MonoBehaviour
 
 	public void call_falling()
 	{
-		int index1 = 0;
+		int shift = 0;
 
 		int mode = -1;
-		int flag = MainScript.current_blockindex;
-		int flag1 = MainScript.current_level;
+		int blockindex = MainScript.current_blockindex;
+		int level = MainScript.current_level;
 		//up_down이 설정된 마지막 레벨에서는 타일이 떨어지는 방향을 뒤집어준다.
-		if (flag1 == MainScript.endflag[flag].Length - 1 && MainScript.up_down[flag])
+		if (level == MainScript.endflag[blockindex].Length - 1 && MainScript.up_down[blockindex])
 		{
 			mode = 0;
 		}
@@ -1916,52 +1916,52 @@ public class gameScript : MonoBehaviour
 		Vector3[] destination = new Vector3[solutionWordCharact.Length];
 		for (int j = 0; j < tileWidth; j++)
 		{
-			index1 = 0;
-			int flag2 = -1;
-			int index3;
+			shift = 0;
+			int moved = -1;
+			int row;
 			for (int i = tileHeight - 1; i >= 0; i--)
 			{
-				index3 = i;
+				row = i;
 				if (mode == 0)
 				{
-					index3 = tileHeight - 1 - i;
+					row = tileHeight - 1 - i;
 				}
 				// An empty playable cell adds to the shift distance for the tiles above it in the
 				// same column.
-				if (tile_data[index3, j] == 0 && tile_arrange[index3, j] != 0)
+				if (tile_data[row, j] == 0 && tile_arrange[row, j] != 0)
 				{
 					if (mode != 0)
 					{
-						index1++;
+						shift++;
 					}
 					else if (mode == 0)
 					{
-						index1--;
+						shift--;
 					}
 					continue;
 				}
 				// A pinned tile does not move and resets the shift, so tiles above it only fall
 				// into holes that are above the pin.
-				if (tile_data[index3, j] == 1 && tile_arrange[index3, j] == 2)
+				if (tile_data[row, j] == 1 && tile_arrange[row, j] == 2)
 				{
-					index1 = 0;
+					shift = 0;
 				}
-				else if (index1 != 0 && tile_data[index3, j] != 0 && tile_arrange[index3, j] != 2)
+				else if (shift != 0 && tile_data[row, j] != 0 && tile_arrange[row, j] != 2)
 				{
-					get_tile = GameObject.Find(tile_names[index3, j]);
-					flag2++;
+					get_tile = GameObject.Find(tile_names[row, j]);
+					moved++;
 					if (get_tile == null)
 						continue;
 					get_tile.AddComponent<Animation>();
-					get_tile.GetComponent<Animation>().AddClip(tile_move(get_tile.transform.localPosition, get_tile.transform.localPosition.y - cellHeight * index1, Mathf.Abs(index1), flag2), "tile_move");
+					get_tile.GetComponent<Animation>().AddClip(tile_move(get_tile.transform.localPosition, get_tile.transform.localPosition.y - cellHeight * shift, Mathf.Abs(shift), moved), "tile_move");
 					get_tile.GetComponent<Animation>().Play("tile_move");
 
 					// The logical grid moves together with the animation. Later searches and undo
 					// snapshots read tile_names and tile_data, not screen positions.
-					tile_names[index3 + index1, j] = tile_names[index3, j];
-					tile_names[index3, j] = string.Empty;
-					tile_data[index3 + index1, j] = tile_data[index3, j];
-					tile_data[index3, j] = 0;
+					tile_names[row + shift, j] = tile_names[row, j];
+					tile_names[row, j] = string.Empty;
+					tile_data[row + shift, j] = tile_data[row, j];
+					tile_data[row, j] = 0;
 					if (solution_flag)
 					{
 						for (int ii = 0; ii < solutionWordCharact.Length; ii++)
@@ -1970,7 +1970,7 @@ public class gameScript : MonoBehaviour
 							
 							if (get_tile.name == obj.name)
 							{
-								destination[ii] = new Vector3(get_tile.transform.localPosition.x, get_tile.transform.localPosition.y - cellHeight * index1, get_tile.transform.localPosition.z);
+								destination[ii] = new Vector3(get_tile.transform.localPosition.x, get_tile.transform.localPosition.y - cellHeight * shift, get_tile.transform.localPosition.z);
 								break;
 							}
 
@@ -1979,9 +1979,9 @@ public class gameScript : MonoBehaviour
 				}
 				// Tiles that do not move still record their position. This keeps the hint
 				// pointer's path in step with the next solution word.
-				if (solution_flag && index1 == 0)//여기 선별하여 넣는다.
+				if (solution_flag && shift == 0)//여기 선별하여 넣는다.
 				{	
-					get_tile = GameObject.Find(tile_names[index3, j]);
+					get_tile = GameObject.Find(tile_names[row, j]);
 					if (get_tile == null)
 						continue;
 
@@ -2187,7 +2187,7 @@ public class gameScript : MonoBehaviour
 
 	private void resetFindWord(struct_Prev_wordData[,] mPrev_wordData, string[] str_word, int wordIndex, string letters)
 	{
-		string str2 = string.Empty;
+		string spelled = string.Empty;
 		List<int> num_flagVec = new List<int>();
 		List<string> stringVec_temp = new List<string>();
 		linkedNUM = new List<string>();
@@ -2213,7 +2213,7 @@ public class gameScript : MonoBehaviour
 					stringVec_temp = linkedNUM;
 					for (int k = 0; k < stringVec_temp.Count; k++)
 					{
-						str2 = string.Empty;
+						spelled = string.Empty;
 						for (int i01 = 0; i01 < tileHeight; i01++)
 						{
 							for (int j02 = 0; j02 < tileWidth; j02++)
@@ -2231,7 +2231,7 @@ public class gameScript : MonoBehaviour
 								{
 									if (uPrev_wordData[i1, j2].letter != null && uPrev_wordData[i1, j2].letterNum.ToString() == temp[i0])
 									{
-										str2 += uPrev_wordData[i1, j2].letter.ToLower();
+										spelled += uPrev_wordData[i1, j2].letter.ToLower();
 										num_flagVec.Add(uPrev_wordData[i1, j2].letterNum);
 										break;
 									}
@@ -2239,7 +2239,7 @@ public class gameScript : MonoBehaviour
 							}
 
 						}
-						if (str2 == str_word[wordIndex])//조합된 글자모임이 현재 단어에 대한 조합된 글자모임과 일치하는 경우이다. 
+						if (spelled == str_word[wordIndex])//조합된 글자모임이 현재 단어에 대한 조합된 글자모임과 일치하는 경우이다. 
 						{
 							reset_findWord.Add("true");
 						}
@@ -2278,8 +2278,8 @@ public class gameScript : MonoBehaviour
 				MainScript.SwipeBtn.GetComponent<Animator>().runtimeAnimatorController = null;
 			}
 		}
-		string s2 = Next_Help_txt.GetComponent<Text>().text;
-		if (s2 == "NEXT" || helpflag)
+		string next_label = Next_Help_txt.GetComponent<Text>().text;
+		if (next_label == "NEXT" || helpflag)
 		{
 			helpflag = false;
 			// Back tiles and letter tiles are paired one to one. Child 0 of Charact_Pan is skipped
@@ -2324,11 +2324,11 @@ public class gameScript : MonoBehaviour
 
 				MainScript.current_levelNum = 1;
 			}
-			string s3 = MainScript.title_name[MainScript.current_blockindex] + "-" + MainScript.level_name[MainScript.current_blockindex][MainScript.current_level] + "-Level " + MainScript.current_levelNum;
-			levelbackimg_text.GetComponent<Text>().text = s3;
+			string title = MainScript.title_name[MainScript.current_blockindex] + "-" + MainScript.level_name[MainScript.current_blockindex][MainScript.current_level] + "-Level " + MainScript.current_levelNum;
+			levelbackimg_text.GetComponent<Text>().text = title;
 			//넓이
 
-			float width = (s3.Length + 2) * 0.0273f;
+			float width = (title.Length + 2) * 0.0273f;
 			level_back_img.GetComponent<RectTransform>().anchorMin = new Vector2(0.5f - width / 2, level_back_img.GetComponent<RectTransform>().anchorMin.y);
 			level_back_img.GetComponent<RectTransform>().anchorMax = new Vector2(0.5f + width / 2, level_back_img.GetComponent<RectTransform>().anchorMax.y);
 			initial_variable();
@@ -2402,14 +2402,14 @@ public class gameScript : MonoBehaviour
 		reset.GetComponent<RectTransform>().localEulerAngles = new Vector3(0, 0, 0);
 		int n = -1;
 		GameObject tile;
-		int n1 = -1;
+		int index = -1;
 		string[] temp_str = input_data.levelData[MainScript.Round_num].Split(',');
 		for (int i = 0; i < tileHeight; i++)
 		{
 			for (int j = 0; j < tileWidth; j++)
 			{
-				n1 = n1 + 1;
-				tile_arrange[i, j] = Convert.ToInt16(temp_str[n1]);
+				index = index + 1;
+				tile_arrange[i, j] = Convert.ToInt16(temp_str[index]);
 				if (tile_arrange[i, j] == 1 || tile_arrange[i, j] == 2)
 				{
 					tile_data[i, j] = 1;
@@ -2455,13 +2455,13 @@ public class gameScript : MonoBehaviour
 
 		// The board is parsed again because the tile loop above does not change it. The second
 		// pass leaves the same result.
-		n1 = -1;
+		index = -1;
 		for (int i = 0; i < tileHeight; i++)
 		{
 			for (int j = 0; j < tileWidth; j++)
 			{
-				n1 = n1 + 1;
-				tile_arrange[i, j] = Convert.ToInt16(temp_str[n1]);
+				index = index + 1;
+				tile_arrange[i, j] = Convert.ToInt16(temp_str[index]);
 				if (tile_arrange[i, j] == 1 || tile_arrange[i, j] == 2)
 				{
 					tile_data[i, j] = 1;
@@ -2572,8 +2572,8 @@ public class gameScript : MonoBehaviour
 		{
 			Destroy(GameObject.Find(temp[i]));
 		}
-		GameObject n2 = GameObject.Find("resetmark");
-		n2.GetComponent<Animation>().Stop();
+		GameObject reset_mark = GameObject.Find("resetmark");
+		reset_mark.GetComponent<Animation>().Stop();
 		findGuessWord.RemoveAt(Matching_num - 1);
 		Matching_num -= 1;
 		MainScript.sound();
@@ -2613,7 +2613,7 @@ public class gameScript : MonoBehaviour
 			return;
 		}
 
-		int temp = 0;
+		int unhinted = 0;
 		int[] temp_hintval = new int[MainScript.hintflag[MainScript.Round_num].Length];
 		for (int i = 0; i < temp_hintval.Length; i++)
 		{
@@ -2623,10 +2623,10 @@ public class gameScript : MonoBehaviour
 			}
 			else
 			{
-				temp++;
+				unhinted++;
 			}
 		}
-		if (temp == 0)
+		if (unhinted == 0)
 		{
 			solution_btnObj.SetActive(true);
 
@@ -2653,7 +2653,7 @@ public class gameScript : MonoBehaviour
 		{
 			vec_temp.Add(s1[i]);
 		}
-		float temp_flag;
+		float distance;
 		for (int i = 0; i < tileHeight; i++)
 		{
 			for (int j = 0; j < tileWidth; j++)
@@ -2664,12 +2664,12 @@ public class gameScript : MonoBehaviour
 				{
 					continue;
 				}
-				temp_flag = Mathf.Sqrt(Mathf.Pow(mPrev_wordData[m_r, m_c].x - mPrev_wordData[i, j].x, 2) +
+				distance = Mathf.Sqrt(Mathf.Pow(mPrev_wordData[m_r, m_c].x - mPrev_wordData[i, j].x, 2) +
 					Mathf.Pow(mPrev_wordData[m_r, m_c].y - mPrev_wordData[i, j].y, 2));
 				// Hex neighbours are one unit apart because odd columns are shifted up by half a
 				// row. 1.2 allows for float error while still excluding diagonal tiles two steps
 				// away.
-				if (temp_flag < 1.2f)//실수계산상 1로 하지 않았다.
+				if (distance < 1.2f)//실수계산상 1로 하지 않았다.
 				{
 					if (mPrev_wordData[i, j].letter == word.Substring(m_index, 1).ToLower())
 					{
@@ -2724,7 +2724,7 @@ public class gameScript : MonoBehaviour
 	/// <param name="str_word"></param> 
 	private void iterateFindWord(struct_Prev_wordData[,] mPrev_wordData, string[] str_word, int wordIndex, string letters)
 	{
-		string str2 = string.Empty;
+		string spelled = string.Empty;
 		List<int> num_flagVec = new List<int>();
 		List<string> stringVec_temp = new List<string>();
 		// linkedNUM is a shared field that Find_linkedLetter writes into. The caller reads it
@@ -2757,7 +2757,7 @@ public class gameScript : MonoBehaviour
 					stringVec_temp = linkedNUM;
 					for (int k = 0; k < stringVec_temp.Count; k++)
 					{
-						str2 = string.Empty;
+						spelled = string.Empty;
 						for (int i01 = 0; i01 < tileHeight; i01++)
 						{
 							for (int j02 = 0; j02 < tileWidth; j02++)
@@ -2775,7 +2775,7 @@ public class gameScript : MonoBehaviour
 								{
 									if (uPrev_wordData[i1, j2].letter != null && uPrev_wordData[i1, j2].letterNum.ToString() == temp[i0])
 									{
-										str2 += uPrev_wordData[i1, j2].letter.ToLower();
+										spelled += uPrev_wordData[i1, j2].letter.ToLower();
 										num_flagVec.Add(uPrev_wordData[i1, j2].letterNum);
 										break;
 									}
@@ -2783,58 +2783,58 @@ public class gameScript : MonoBehaviour
 							}
 
 						}
-						if (str2 == str_word[wordIndex])//조합된 글자모임이 현재 단어에 대한 조합된 글자모임과 일치하는 경우이다.
+						if (spelled == str_word[wordIndex])//조합된 글자모임이 현재 단어에 대한 조합된 글자모임과 일치하는 경우이다.
 						{
-							int nn = -1;
-							int n1 = 0;
-							// This simulates tiles falling after the word's tiles are removed. nn
+							int shift = -1;
+							int row = 0;
+							// This simulates tiles falling after the word's tiles are removed. shift
 							// counts the holes so far in the column. Pinned tiles (type 2) stop
 							// the count, so tiles above a pin never fall past it. In mode 0 the
-							// direction is reversed and nn goes negative.
+							// direction is reversed and shift goes negative.
 							for (int j1 = 0; j1 < tileWidth; j1++)
 							{
-								nn = 0;
+								shift = 0;
 								for (int i1 = tileHeight - 1; i1 >= 0; i1--)
 								{
 									if (mode == -1)
-										n1 = i1;
+										row = i1;
 									else if (mode == 0)
-										n1 = tileHeight - 1 - i1;
-									if (num_flagVec.Contains(uPrev_wordData[n1, j1].letterNum) && uPrev_wordData[n1, j1].letterType == 1)
+										row = tileHeight - 1 - i1;
+									if (num_flagVec.Contains(uPrev_wordData[row, j1].letterNum) && uPrev_wordData[row, j1].letterType == 1)
 									{
 
                                         if (mode == -1)
-                                            nn++;
+                                            shift++;
                                         else if (mode == 0)
-                                            nn--;
-                                        uPrev_wordData[n1, j1].letter = null;
-										uPrev_wordData[n1, j1].letterNum = -1;
+                                            shift--;
+                                        uPrev_wordData[row, j1].letter = null;
+										uPrev_wordData[row, j1].letterNum = -1;
 										continue;
 									}
-									if (tile_arrange[n1, j1] == 2)//만일에 매듬인경우이다.
+									if (tile_arrange[row, j1] == 2)//만일에 매듬인경우이다.
 									{
-										nn = 0;
+										shift = 0;
 										continue;
 									}
-									if (nn != 0)
+									if (shift != 0)
 									{
-										if (!num_flagVec.Contains(uPrev_wordData[n1, j1].letterNum) ||//두개의 글자가 서로 다른 경우이다.
-													(num_flagVec.Contains(uPrev_wordData[n1, j1].letterNum) &&
-													uPrev_wordData[n1, j1].letterType == 3))////두개의 글자가 그 대칭문자인 경우이다.
+										if (!num_flagVec.Contains(uPrev_wordData[row, j1].letterNum) ||//두개의 글자가 서로 다른 경우이다.
+													(num_flagVec.Contains(uPrev_wordData[row, j1].letterNum) &&
+													uPrev_wordData[row, j1].letterType == 3))////두개의 글자가 그 대칭문자인 경우이다.
 										{
 											// A hidden '?' tile (type 3) that was used in the word
 											// stays in place but becomes a normal letter. It is
 											// then shifted like any other tile.
-											if (uPrev_wordData[n1, j1].letterType == 3)//여기서는 대칭관계 문자의 관계가 단어로 사용된 경우이다.
+											if (uPrev_wordData[row, j1].letterType == 3)//여기서는 대칭관계 문자의 관계가 단어로 사용된 경우이다.
 											{
-												uPrev_wordData[n1, j1].letterType = 1;
+												uPrev_wordData[row, j1].letterType = 1;
 											}
-											uPrev_wordData[n1 + nn, j1].letter = uPrev_wordData[n1, j1].letter;
-											uPrev_wordData[n1 + nn, j1].letterNum = uPrev_wordData[n1, j1].letterNum;
-											uPrev_wordData[n1 + nn, j1].letterType = uPrev_wordData[n1, j1].letterType;
+											uPrev_wordData[row + shift, j1].letter = uPrev_wordData[row, j1].letter;
+											uPrev_wordData[row + shift, j1].letterNum = uPrev_wordData[row, j1].letterNum;
+											uPrev_wordData[row + shift, j1].letterType = uPrev_wordData[row, j1].letterType;
 											{
-												uPrev_wordData[n1, j1].letter = null;
-												uPrev_wordData[n1, j1].letterNum = -1;
+												uPrev_wordData[row, j1].letter = null;
+												uPrev_wordData[row, j1].letterNum = -1;
 
 											}
 										}
@@ -2878,10 +2878,10 @@ public class gameScript : MonoBehaviour
 
 	private void display_guessing_word(string str)
 	{
-		int n = 0;
-		int n1 = str.Length;
+		int start = 0;
+		int length = str.Length;
 		GameObject obj;
-		string[] str1 = new string[str.Length];
+		string[] names = new string[str.Length];
 
 		for (int i = 0; i < Guessing_Str.Length; i++)
 		{
@@ -2892,27 +2892,27 @@ public class gameScript : MonoBehaviour
 			}
 			else
 			{
-				n += Guessing_Str[i].Length;
+				start += Guessing_Str[i].Length;
 			}
 		}
-		int n2 = -1;
-		for (int i = n; i < n + n1; i++)
+		int letter_index = -1;
+		for (int i = start; i < start + length; i++)
 		{
 			GuessedPosVec[i] = 1;
-			n2++;
-			string temp = str.Substring(n2, 1);
+			letter_index++;
+			string letter = str.Substring(letter_index, 1);
 			obj = NGUITools.AddChild(Hint_Pan, hint_tile);
 			obj.name = "GuessWord" + (i + 1).ToString();
-			str1[i - n] = obj.name;
+			names[i - start] = obj.name;
 			obj.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(guessingScale * 0.9f, guessingScale * 0.9f);
 			obj.transform.localPosition = 
 				Hint_Location[i];
 			int n3 = MainScript.atlas_index(atlas3, "tile0");
 			obj.transform.GetComponent<Image>().sprite = atlas3[n3];
-			n3 = MainScript.atlas_index(atlas_character, "C_" + temp.ToUpper());
+			n3 = MainScript.atlas_index(atlas_character, "C_" + letter.ToUpper());
 			obj.transform.GetChild(0).GetComponent<Image>().sprite = atlas_character[n3];
 			obj.transform.GetChild(0).GetComponent<RectTransform>().sizeDelta = new Vector2(guessingScale * 0.9f, guessingScale * 0.8f);
-			if (temp.ToUpper() == "J" || temp.ToUpper() == "Q")
+			if (letter.ToUpper() == "J" || letter.ToUpper() == "Q")
 			{
 				obj.transform.GetChild(0).GetComponent<RectTransform>().sizeDelta = new Vector2(guessingScale * 0.9f, guessingScale * 0.9f);
 			}
@@ -2920,10 +2920,10 @@ public class gameScript : MonoBehaviour
 			obj.transform.GetChild(0).GetComponent<RectTransform>().localPosition = new Vector3(0, 1f, 0);
 			obj.transform.GetComponent<Image>().color = Color.white;
 			obj.AddComponent<Animation>();
-			obj.GetComponent<Animation>().AddClip(Guessword_animation(n2, str.Length), "GuesswordAnimation");
+			obj.GetComponent<Animation>().AddClip(Guessword_animation(letter_index, str.Length), "GuesswordAnimation");
 			obj.GetComponent<Animation>().Play("GuesswordAnimation");
 		}
-		findGuessWord.Add(str1);
+		findGuessWord.Add(names);
 	}
 
 	public void Help_exit()
@@ -3019,7 +3019,7 @@ public class gameScript : MonoBehaviour
 			MainScript.sound();
 			return;
 		}
-		int temp = 0;
+		int unhinted = 0;
 		for (int i = 0; i < GuessedPosVec.Length; i++)
 		{
 			// The next hint is the earliest letter in hint order that is not yet guessed and not
@@ -3042,10 +3042,10 @@ public class gameScript : MonoBehaviour
 		{
 			if (Hint_PosVal[i] == 0)
 			{
-				temp++;
+				unhinted++;
 			}
 		}
-		if (temp == 0)
+		if (unhinted == 0)
 		{
 			solution_btnObj.SetActive(true);
 			Playdollar_mark.SetActive(false);
@@ -3085,15 +3085,15 @@ public class gameScript : MonoBehaviour
 		int m = -1;
 		for (int j = 0; j < maxLength; j++)//매개변수의 길이만큼의 내부 패딩시이다.
 		{
-			int flag = 0;
+			int offset = 0;
 			for (int i = 0; i < str.Length; i++)//어휘의 길이만큼의 외부 패딩시이다.
 			{
 				if (temp_length[i] > j)
 				{
 					m++;
-					hintPattern[m] = flag + j;
+					hintPattern[m] = offset + j;
 				}
-				flag += temp_length[i];
+				offset += temp_length[i];
 			}
 		}
 		return hintPattern;
@@ -3122,57 +3122,57 @@ public class gameScript : MonoBehaviour
 		GameObject obj;
 		obj = NGUITools.AddChild(Charact_Pan, markTopic);
 		obj.name = "marksVal";
-		string str3 = string.Empty;
+		string sprite_name = string.Empty;
 		if (n == 0)
 		{
-			str3 = "awesome";
+			sprite_name = "awesome";
 		}
 		else if (n == 1)
 		{
-			str3 = "just fantastic";
+			sprite_name = "just fantastic";
 			obj.GetComponent<RectTransform>().Rotate(new Vector3(0f, 180f, 90f));
 			obj.GetComponent<RectTransform>().sizeDelta = new Vector2(180, 400); 
 		}
 		else if (n == 2)
 		{
-			str3 = "terrific";
+			sprite_name = "terrific";
 			obj.GetComponent<RectTransform>().sizeDelta = new Vector2(350f, 100f);
 		}
 		else if (n == 3)
 		{
-			str3 = "goodjob";
+			sprite_name = "goodjob";
 			obj.GetComponent<RectTransform>().sizeDelta = new Vector2(100f, 350f);
 			obj.GetComponent<RectTransform>().Rotate(new Vector3(0f, 180f, 90f));
 		}
 		else if (n == 4)
 		{
-			str3 = "super";
+			sprite_name = "super";
 			obj.GetComponent<RectTransform>().sizeDelta = new Vector2(270f, 90f);
 		}
 		else if (n == 5)
 		{
-			str3 = "well done";
+			sprite_name = "well done";
 		}
 		else if (n == 6)
 		{
-			str3 = "thumbs";
+			sprite_name = "thumbs";
 			obj.GetComponent<RectTransform>().sizeDelta = new Vector2(120, 400);
 			obj.GetComponent<RectTransform>().Rotate(new Vector3(0f, 180f, 90f));
 		}
 		else if (n == 7)
 		{
-			str3 = "wordcrush";
+			sprite_name = "wordcrush";
 			obj.GetComponent<RectTransform>().sizeDelta = new Vector2(120, 400);
 			obj.GetComponent<RectTransform>().Rotate(new Vector3(0f, 180f, 90f));
 		}
 		else if(n == 8)
 		{
-			str3 = "Nicework";
+			sprite_name = "Nicework";
 			obj.GetComponent<RectTransform>().sizeDelta = new Vector2(120, 400);
 			obj.GetComponent<RectTransform>().Rotate(new Vector3(0f, 180f, 90f));
 		}
 
-		n = MainScript.atlas_index(atlas1, str3);
+		n = MainScript.atlas_index(atlas1, sprite_name);
 		obj.transform.GetComponent<Image>().sprite = atlas1[n];
 		if (rflag)
 		{
@@ -3273,24 +3273,24 @@ public class gameScript : MonoBehaviour
 			}
 			else
 			{
-				float tt = starParticle[index][j].GetComponent<RectTransform>().localPosition.x + delta * starparticle_vx[index][j];
-				float ff = starParticle_curve[index][j].Evaluate(alltime);
-				Vector3 jjj = starParticle[index][j].GetComponent<RectTransform>().localScale;
-				float tee = UnityEngine.Random.Range(1.3f, 1.5f);
+				float x = starParticle[index][j].GetComponent<RectTransform>().localPosition.x + delta * starparticle_vx[index][j];
+				float y = starParticle_curve[index][j].Evaluate(alltime);
+				Vector3 scale = starParticle[index][j].GetComponent<RectTransform>().localScale;
+				float grow = UnityEngine.Random.Range(1.3f, 1.5f);
 				if (temp_alltime >= starparticle_interval[index][j] * 3 / 7)
 				{
-					tee = UnityEngine.Random.Range(0.9f, 1.0f);
+					grow = UnityEngine.Random.Range(0.9f, 1.0f);
 					starParticle[index][j].GetComponent<Image>().color = new Color(1, 1, 1,
 						starParticle[index][j].GetComponent<Image>().color.a * UnityEngine.Random.Range(0.8f, 0.93f));
-					tt += delta * starparticle_vx[index][j] * 0.5f;
+					x += delta * starparticle_vx[index][j] * 0.5f;
 				}
-				if (jjj.x > 8)
+				if (scale.x > 8)
 				{
-					tee = 1;
+					grow = 1;
 				}
 
-				starParticle[index][j].GetComponent<RectTransform>().localPosition = new Vector3(tt, ff, 0f);
-				starParticle[index][j].GetComponent<RectTransform>().localScale = new Vector3(jjj.x * tee, jjj.y * tee, 1f);
+				starParticle[index][j].GetComponent<RectTransform>().localPosition = new Vector3(x, y, 0f);
+				starParticle[index][j].GetComponent<RectTransform>().localScale = new Vector3(scale.x * grow, scale.y * grow, 1f);
 				starParticle[index][j].GetComponent<RectTransform>().Rotate(0f, 0f, 15.0f);
 			}
 		}
@@ -3568,8 +3568,8 @@ public class gameScript : MonoBehaviour
 		tilePositions = new Vector3[solutionWordCharact.Length];
 		for (int i0 = 0; i0 < solutionWordCharact.Length; i0++)
 		{
-			GameObject tileobjject = GameObject.Find("tiles" + (Convert.ToInt16(solutionWordCharact[i0]) + 1));
-			tilePositions[i0] = tileobjject.transform.localPosition;
+			GameObject tile_obj = GameObject.Find("tiles" + (Convert.ToInt16(solutionWordCharact[i0]) + 1));
+			tilePositions[i0] = tile_obj.transform.localPosition;
 		}
 		SolutionAnimation(tilePositions);
 	}
@@ -3779,12 +3779,12 @@ public class gameScript : MonoBehaviour
 				GameObject tile_sole = GameObject.Find("tiles" + (Convert.ToInt16(solutionWordCharact[i]) + 1));
 
 				tile_sole.GetComponent<RectTransform>().sizeDelta = new Vector2(cellWidth, cellHeight);
-				float n5 = tile_sole.GetComponent<RectTransform>().sizeDelta.x;
+				float width = tile_sole.GetComponent<RectTransform>().sizeDelta.x;
 
 				tile_sole.GetComponent<RectTransform>().position =
 					new Vector3(
 					tile_sole.GetComponent<RectTransform>().position.x,
-					tile_sole.GetComponent<RectTransform>().position.y + n5 / 100,
+					tile_sole.GetComponent<RectTransform>().position.y + width / 100,
 					0f);
 				tile_sole.GetComponent<RectTransform>().localEulerAngles =
 					new Vector3(0, 0, 0);
@@ -3861,8 +3861,8 @@ public class gameScript : MonoBehaviour
 
 	private AnimationClip Tile_animation(Vector3 pos)
 	{
-		AnimationClip n = new AnimationClip();
-		n.legacy = true;
+		AnimationClip clip = new AnimationClip();
+		clip.legacy = true;
 		float num_h = UnityEngine.Random.Range(40.0f, 150.0f);
 		float num_v = UnityEngine.Random.Range(10.0f * MainScript.height / 960, 500.0f * MainScript.height / 960);
 		float aggv = 0.4f;
@@ -3872,7 +3872,7 @@ public class gameScript : MonoBehaviour
 		{
 			num_h = -num_h;
 		}
-		float bye = -1060f * MainScript.height / 960f - pos.y;
+		float end_y = -1060f * MainScript.height / 960f - pos.y;
 		float aggy = 2 * num_v / Mathf.Pow(aggv, 2);
 		// This is ballistic motion. The tile rises num_v in t = aggv = 0.4 s, then falls until
 		// time 3t to the bottom of the screen, scaled by height/960.
@@ -3881,21 +3881,21 @@ public class gameScript : MonoBehaviour
 		Keyframe[] k1 = new Keyframe[3];
 		k1[0] = new Keyframe(0, pos.y);
 		k1[1] = new Keyframe(t, v0y * v0y / aggy / 2.0f + pos.y);
-		k1[2] = new Keyframe(3 * t, bye);
+		k1[2] = new Keyframe(3 * t, end_y);
 		AnimationCurve curve = new AnimationCurve(k1);
 		Keyframe[] k2 = new Keyframe[2];
 		k2[0] = new Keyframe(0, pos.x);
 		k2[1] = new Keyframe(3 * t, pos.x + num_h * 3 * t);
 		AnimationCurve curve1 = new AnimationCurve(k2);
-		n.SetCurve("", typeof(Transform), "localPosition.x", curve1);
-		n.SetCurve("", typeof(Transform), "localPosition.y", curve);
-		return n;
+		clip.SetCurve("", typeof(Transform), "localPosition.x", curve1);
+		clip.SetCurve("", typeof(Transform), "localPosition.y", curve);
+		return clip;
 	}
 
 	private void SolutionAnimation(Vector3[] pos)
 	{
-		AnimationClip n = new AnimationClip();
-		n.legacy = true;
+		AnimationClip clip = new AnimationClip();
+		clip.legacy = true;
 		Keyframe[] k1 = new Keyframe[pos.Length + 2];
 		Keyframe[] k2 = new Keyframe[pos.Length + 2];
 		for (int i = 0; i < pos.Length; i++)
@@ -3914,20 +3914,20 @@ public class gameScript : MonoBehaviour
 		k2[pos.Length] = new Keyframe(pos.Length, pos[pos.Length - 1].x + 60);
 		k2[pos.Length + 1] = new Keyframe(pos.Length + 1, pos[pos.Length - 1].x + 60);
 		AnimationCurve curve1 = new AnimationCurve(k2);
-		n.SetCurve("", typeof(Transform), "localPosition.x", curve1);
-		n.SetCurve("", typeof(Transform), "localPosition.y", curve);
+		clip.SetCurve("", typeof(Transform), "localPosition.x", curve1);
+		clip.SetCurve("", typeof(Transform), "localPosition.y", curve);
 
 		solutionObj.AddComponent<Animation>();
 		solutionObj.GetComponent<Animation>().wrapMode = WrapMode.Loop;
-		solutionObj.GetComponent<Animation>().AddClip(n, "SolutionAnimation");
+		solutionObj.GetComponent<Animation>().AddClip(clip, "SolutionAnimation");
 		solutionObj.GetComponent<Animation>().Play("SolutionAnimation");
 
 	}
 
 	private AnimationClip GuessPanel_animation(float px)
 	{
-		AnimationClip n = new AnimationClip();
-		n.legacy = true;
+		AnimationClip clip = new AnimationClip();
+		clip.legacy = true;
 		Keyframe[] k1 = new Keyframe[5];
 		k1[0] = new Keyframe(0, px);
 		k1[1] = new Keyframe(0.05f, px - 20);
@@ -3935,41 +3935,41 @@ public class gameScript : MonoBehaviour
 		k1[3] = new Keyframe(0.27f, px - 10);
 		k1[4] = new Keyframe(0.3f, px);
 		AnimationCurve curve = new AnimationCurve(k1);
-		n.SetCurve("", typeof(Transform), "localPosition.x", curve);
-		return n;
+		clip.SetCurve("", typeof(Transform), "localPosition.x", curve);
+		return clip;
 	}
 
 	private AnimationClip Guessword_animation(int index, int length)
 	{
-		AnimationClip n = new AnimationClip();
-		n.legacy = true;
+		AnimationClip clip = new AnimationClip();
+		clip.legacy = true;
 		Keyframe[] k1 = new Keyframe[5];
 		Keyframe[] k2 = new Keyframe[5];
 		// Letters pop in one after another. The whole word takes 0.9 s, so a 3-letter word starts
 		// a letter every 0.3 s.
 		float timeGap = 0.9f / length;//한 문자당 잠간
-		float flag = index * timeGap;
+		float start = index * timeGap;
 		k1[0] = new Keyframe(0f, 0);
-		k1[1] = new Keyframe(flag, 0);
-		k1[2] = new Keyframe(flag + 0.01f, 1);
-		k1[3] = new Keyframe(flag + 0.1f, 1.4f);
-		k1[4] = new Keyframe(flag + 0.3f, 1);
+		k1[1] = new Keyframe(start, 0);
+		k1[2] = new Keyframe(start + 0.01f, 1);
+		k1[3] = new Keyframe(start + 0.1f, 1.4f);
+		k1[4] = new Keyframe(start + 0.3f, 1);
 		k2[0] = new Keyframe(0f, 0);
-		k2[1] = new Keyframe(flag, 0);
-		k2[2] = new Keyframe(flag + 0.01f, 1);
-		k2[3] = new Keyframe(flag + timeGap / 3f, 1.4f);
-		k2[4] = new Keyframe(flag + timeGap, 1);
+		k2[1] = new Keyframe(start, 0);
+		k2[2] = new Keyframe(start + 0.01f, 1);
+		k2[3] = new Keyframe(start + timeGap / 3f, 1.4f);
+		k2[4] = new Keyframe(start + timeGap, 1);
 		AnimationCurve curve = new AnimationCurve(k1);
 		AnimationCurve curve1 = new AnimationCurve(k2);
-		n.SetCurve("", typeof(Transform), "localScale.x", curve);
-		n.SetCurve("", typeof(Transform), "localScale.y", curve1);
-		return n;
+		clip.SetCurve("", typeof(Transform), "localScale.x", curve);
+		clip.SetCurve("", typeof(Transform), "localScale.y", curve1);
+		return clip;
 	}
 
 	private AnimationClip charaterGoin_animation(float alltime, Vector2 fpos, Vector2 lpos)
 	{
-		AnimationClip m = new AnimationClip();
-		m.legacy = true;
+		AnimationClip clip = new AnimationClip();
+		clip.legacy = true;
 		Keyframe[] k1 = new Keyframe[3];
 		Keyframe[] k2 = new Keyframe[3];
 		float spd = 1500f;
@@ -3984,15 +3984,15 @@ public class gameScript : MonoBehaviour
 		k2[2] = new Keyframe(alltime, lpos.y);
 		AnimationCurve curve = new AnimationCurve(k1);
 		AnimationCurve curve1 = new AnimationCurve(k2);
-		m.SetCurve("", typeof(Transform), "localPosition.x", curve);
-		m.SetCurve("", typeof(Transform), "localPosition.y", curve1);
-		return m;
+		clip.SetCurve("", typeof(Transform), "localPosition.x", curve);
+		clip.SetCurve("", typeof(Transform), "localPosition.y", curve1);
+		return clip;
 	}
 
 	private AnimationClip tile_move(Vector3 fpos, float ly, int gas, int index)
 	{
-		AnimationClip m = new AnimationClip();
-		m.legacy = true;
+		AnimationClip clip = new AnimationClip();
+		clip.legacy = true;
 
 		// Tiles in a column fall one after another, 0.1 s apart per fall distance. Each drop takes
 		// 0.15 s per cell fallen.
@@ -4004,12 +4004,12 @@ public class gameScript : MonoBehaviour
 		k1[1] = new Keyframe(delay, fpos.y);
 		k1[2] = new Keyframe(delay + spd, ly);
 		AnimationCurve curve = new AnimationCurve(k1);
-		m.SetCurve("", typeof(Transform), "localPosition.y", curve);
+		clip.SetCurve("", typeof(Transform), "localPosition.y", curve);
 		k2[0] = new Keyframe(0, fpos.x);
 		k2[1] = new Keyframe(delay + spd, fpos.x);
 		AnimationCurve curve1 = new AnimationCurve(k2);
-		m.SetCurve("", typeof(Transform), "localPosition.x", curve1);
-		return m;
+		clip.SetCurve("", typeof(Transform), "localPosition.x", curve1);
+		return clip;
 	}
 
 	private AnimationClip extraWordHiden(Vector3 fpos, int index, int length,GameObject obj)
@@ -4019,8 +4019,8 @@ public class gameScript : MonoBehaviour
 		float interval_time = 2.0f / (length+1);
 		if (interval_time > 0.25f)
 			interval_time = 0.25f;
-		AnimationClip m = new AnimationClip();
-		m.legacy = true;
+		AnimationClip clip = new AnimationClip();
+		clip.legacy = true;
 		Keyframe[] k1 = new Keyframe[3];
 		Keyframe[] k2 = new Keyframe[3];
 		k1[0] = new Keyframe(index * interval_time / 2, fpos.y);
@@ -4036,10 +4036,10 @@ public class gameScript : MonoBehaviour
 		AnimationCurve curve1 = new AnimationCurve(k2);//x
 
 		
-		m.SetCurve("", typeof(Transform), "localPosition.y", curve);
-		m.SetCurve("", typeof(Transform), "localPosition.x", curve1);
+		clip.SetCurve("", typeof(Transform), "localPosition.y", curve);
+		clip.SetCurve("", typeof(Transform), "localPosition.x", curve1);
 		Destroy(obj, index * interval_time / 2 + interval_time);
-		return m;
+		return clip;
 	}
 
 }
