@@ -439,7 +439,7 @@ public class gameScript : MonoBehaviour
 			}
 		}
 
-		if ((MainScript.current_level == (MainScript.level_name[MainScript.current_blockindex].Length - 1)))
+		if (MainScript.current_level == MainScript.level_name[MainScript.current_blockindex].Length - 1)
 		{
 			MainScript.PlayHiddenBtn.SetActive(true);
 			MainScript.PlayHiddenBtn_view(MainScript.current_blockindex);
@@ -828,14 +828,14 @@ public class gameScript : MonoBehaviour
 
 			}
 
-			if (!MainScript.levflag[0] && (!level1_startFlag)  && level1_mouseDownflag)
+			if (!MainScript.levflag[0] && !level1_startFlag && level1_mouseDownflag)
 			{
 				interval_t += Time.deltaTime;
 			}
 			level1_time += Time.deltaTime;
 			// After the player lets go, the tutorial waits 3 seconds of no swiping before it
 			// starts again.
-			if ((!level1_startFlag) && interval_t >= 3)
+			if (!level1_startFlag && interval_t >= 3)
 			{
 				level1_time = 0;
 				level1_index = 0;
@@ -1106,7 +1106,7 @@ public class gameScript : MonoBehaviour
 		{
 			level1_mouseDownflag = false;
 		}
-		if ((!MainScript.levflag[0]) && level1_startFlag == true)
+		if (!MainScript.levflag[0] && level1_startFlag)
 		{
 			level1_startFlag = false;
 			interval_t = 0;
@@ -3748,7 +3748,7 @@ public class gameScript : MonoBehaviour
 
 	public void get_mouseDown()
 	{
-		if (!MainScript.levflag[0] && level1_startFlag == true)
+		if (!MainScript.levflag[0] && level1_startFlag)
 		{
 			level1_mouseDownflag = true;
 			level1_startFlag = false;
